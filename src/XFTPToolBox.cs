@@ -1,0 +1,664 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace toolbox
+{
+	public partial class XFTPToolBox : Form
+	{
+		/// <summary>
+		/// Fills listRetSimple with the worst margin per test for a channel result, checked against
+		/// the international limit sets. The category comes from substrings of the file name. A
+		/// file matching neither the Cat3/ClassC check nor the Cat5/ClassD check is handled as
+		/// Cat-6 with the ISO_E limits.
+		/// </summary>
+		private  void HandleIsoFromCha(string strFile){ 
+			// Clearing first matters because each block below writes to a fixed Items index that
+			// assumes its row was the nth one added.
+			listRetSimple.Items.Clear();
+			// Contains is a case-sensitive ordinal match. A name containing both "Cat3" and "Cat5"
+			// takes this branch because it is tested first.
+			if(strFile.Contains("Cat3")||strFile.Contains("ClassC"))
+			{
+				//Cat-3 Insertion Loss Tests
+				int start = 56;
+				// The detail blocks sit back to back in the file, starting at byte 56. 128 = 16
+				// points × 4 columns × 2. Here the Cat-3 offsets are 56, 184 and 1396.
+				int length = 128;
+				byte[] data = GetDetailData(strFile,start,length);
+					// A failed read ends the whole method. Rows already added stay in the list,
+					// and the later tests get no row.
+					if(data==null)  return;
+				short[] column3 = GetArrayData(data,16,4);
+				// The limit table is looked up by key in _strStdFile with the same point count as
+				// the measured block, so the two arrays line up element by element.
+				short[] column4 = GetLimitData(_strStdFile,16,"ISO_C_CHA_ATT");
+					if(column4==null)  return;
+				// For insertion loss, lower is better, so the margin is limit minus measured and
+				// the limit array is passed first. The margin is then read from column4.
+				ShortArrayMinus(column4, column3);
+					
+				listRetSimple.Items.Add("Insertion Loss");
+				// Values are in tenths of a dB. A worst margin of -15 is shown as -1.5. Min()
+				// throws if the array is empty.
+				float project = column4.Min() / 10.0F;
+				listRetSimple.Items[0].SubItems.Add(project.ToString());
+				// Only a negative margin is marked. A margin of exactly 0 counts as a pass.
+				if (project < 0)
+				{
+					// WinForms ignores a sub-item's ForeColor while the item style applies to its
+					// sub-items, so that style is turned off first.
+					listRetSimple.Items[0].UseItemStyleForSubItems = false;
+					listRetSimple.Items[0].SubItems[1].ForeColor = Color.Red;
+				}
+					
+				//Cat-3 NEXT Tests
+				start = start + length;
+				length = 1212;
+				data = GetDetailData(strFile,start,length);
+					if(data==null)  return;
+				// For the other tests, higher is better, so the margin is measured minus limit.
+				// The measured array comes first here and the result is read from column3.
+				column3 = GetArrayData(data,101,6,true);
+				column4 = GetLimitData(_strStdFile,101,"ISO_C_CHA_NEXT");
+					if(column4==null)  return;
+				ShortArrayMinus(column3, column4);
+
+				listRetSimple.Items.Add("NEXT");
+				project = column3.Min() / 10.0F;
+				listRetSimple.Items[1].SubItems.Add(project.ToString());
+				if (project < 0)
+				{
+					listRetSimple.Items[1].UseItemStyleForSubItems = false;
+					listRetSimple.Items[1].SubItems[1].ForeColor = Color.Red;
+				}
+				//Cat-3 Return Tests
+				start = start + length;
+				length = 808;
+				data = GetDetailData(strFile,start,length);
+					if(data==null)  return;
+				column3 = GetArrayData(data,101,4,true);
+				column4 = GetLimitData(_strStdFile,101,"ISO_C_CHA_ECHO");
+					if(column4==null)  return;
+				ShortArrayMinus(column3, column4);
+					
+				listRetSimple.Items.Add("Retrun Loss");
+				project = column3.Min() / 10.0F;
+				listRetSimple.Items[2].SubItems.Add(project.ToString());
+				if (project < 0)
+				{
+					listRetSimple.Items[2].UseItemStyleForSubItems = false;
+					listRetSimple.Items[2].SubItems[1].ForeColor = Color.Red;
+				}
+			}else if(strFile.Contains("Cat5")||strFile.Contains("ClassD")){//Cat-5 Insertion Loss Tests
+				// The Cat-5 blocks begin at 56, 856, 6592, 10416, 14240, 25712, 29536 and 35272.
+				// 800 = 100 points × 4 columns × 2.
+				int start = 56;int length=800;
+				byte[] data = GetDetailData(strFile,start,length);
+					if(data==null)  return;
+				// Insertion loss covers 100 points, but every later Cat-5 test covers 478.
+				short[] column3 = GetArrayData(data,100,4);
+				short[] column4 = GetLimitData(_strStdFile,100,"ISO_D_CHA_ATT");
+					if(column4==null)  return;
+				// Limit minus measured, as for Cat-3 insertion loss.
+				ShortArrayMinus(column4, column3);
+					
+				listRetSimple.Items.Add("Insertion Loss");
+				float project = column4.Min() / 10.0F;
+				listRetSimple.Items[0].SubItems.Add(project.ToString());
+				if (project < 0)
+				{
+					listRetSimple.Items[0].UseItemStyleForSubItems = false;
+					listRetSimple.Items[0].SubItems[1].ForeColor = Color.Red;
+				}
+				//Cat-5 NEXT 
+				start = start + length;length = 5736;
+				data = GetDetailData(strFile,start,length);
+					if(data==null)  return;
+				column3 = GetArrayData(data,478,6,true);
+				column4 = GetLimitData(_strStdFile,478,"ISO_D_CHA_NEXT");
+					if(column4==null)  return;
+				// Measured minus limit. The same order holds for every remaining Cat-5 test.
+				ShortArrayMinus(column3, column4);
+
+				listRetSimple.Items.Add("NEXT");
+				project = column3.Min() / 10.0F;
+				listRetSimple.Items[1].SubItems.Add(project.ToString());
+				if (project < 0)
+				{
+					listRetSimple.Items[1].UseItemStyleForSubItems = false;
+					listRetSimple.Items[1].SubItems[1].ForeColor = Color.Red;
+				}
+
+				//Cat-5 PSNEXT
+				start = start + length;length = 3824;
+				data = GetDetailData(strFile,start,length);
+					if(data==null)  return;
+				column3 = GetArrayData(data,478,4,true);
+				column4 = GetLimitData(_strStdFile,478,"ISO_D_CHA_PSNEXT");
+					if(column4==null)  return;
+				ShortArrayMinus(column3, column4);
+
+				listRetSimple.Items.Add("PSNEXT");
+				project = column3.Min() / 10.0F;
+				listRetSimple.Items[2].SubItems.Add(project.ToString());
+				if (project < 0)
+				{
+					listRetSimple.Items[2].UseItemStyleForSubItems = false;
+					listRetSimple.Items[2].SubItems[1].ForeColor = Color.Red;
+				}
+
+
+				//Cat-5 Return 
+				start = start + length;length = 3824;
+				data = GetDetailData(strFile,start,length);
+					if(data==null)  return;
+				column3 = GetArrayData(data,478,4,true);
+				column4 = GetLimitData(_strStdFile,478,"ISO_D_CHA_ECHO");
+					if(column4==null)  return;
+				ShortArrayMinus(column3, column4);
+					
+				listRetSimple.Items.Add("Retrun Loss");
+				project = column3.Min() / 10.0F;
+				listRetSimple.Items[3].SubItems.Add(project.ToString());
+				if (project < 0)
+				{
+					listRetSimple.Items[3].UseItemStyleForSubItems = false;
+					listRetSimple.Items[3].SubItems[1].ForeColor = Color.Red;
+				}
+
+				//Cat-5 ELFEXT 
+				start = start + length;length = 11472;
+				data = GetDetailData(strFile,start,length);
+					if(data==null)  return;
+				column3 = GetArrayData(data,478,4,true);
+				column4 = GetLimitData(_strStdFile,478,"ISO_D_CHA_ELFEXT");
+					if(column4==null)  return;
+				ShortArrayMinus(column3, column4);
+					
+				listRetSimple.Items.Add("ELFEXT");
+				project = column3.Min() / 10.0F;
+				listRetSimple.Items[4].SubItems.Add(project.ToString());
+				if (project < 0)
+				{
+					listRetSimple.Items[4].UseItemStyleForSubItems = false;
+					listRetSimple.Items[4].SubItems[1].ForeColor = Color.Red;
+				}
+				//Cat-5 PSELFEXT
+				start = start + length;length = 3824;
+				data = GetDetailData(strFile,start,length);
+					if(data==null)  return;
+				column3 = GetArrayData(data,478,4,true);
+				column4 = GetLimitData(_strStdFile,478,"ISO_D_CHA_PSELFEXT");
+					if(column4==null)  return;
+				ShortArrayMinus(column3, column4);
+
+				listRetSimple.Items.Add("PSELFEXT");
+				project = column3.Min() / 10.0F;
+				listRetSimple.Items[5].SubItems.Add(project.ToString());
+				if (project < 0)
+				{
+					listRetSimple.Items[5].UseItemStyleForSubItems = false;
+					listRetSimple.Items[5].SubItems[1].ForeColor = Color.Red;
+				}
+				//Cat-5 ACR
+				start = start + length;length = 5736;
+				data = GetDetailData(strFile,start,length);
+					if(data==null)  return;
+				column3 = GetArrayData(data,478,4,true);
+				column4 = GetLimitData(_strStdFile,478,"ISO_D_CHA_ACR");
+					if(column4==null)  return;
+				ShortArrayMinus(column3, column4);
+
+				listRetSimple.Items.Add("ACR");
+				project = column3.Min() / 10.0F;
+				listRetSimple.Items[6].SubItems.Add(project.ToString());
+				if (project < 0)
+				{
+					listRetSimple.Items[6].UseItemStyleForSubItems = false;
+					listRetSimple.Items[6].SubItems[1].ForeColor = Color.Red;
+				}
+				//Cat-5 PSACR
+				start = start + length;length = 3824;
+				data = GetDetailData(strFile,start,length);
+					if(data==null)  return;
+				column3 = GetArrayData(data,478,4,true);
+				column4 = GetLimitData(_strStdFile,478,"ISO_D_CHA_PSACR");
+					if(column4==null)  return;
+				ShortArrayMinus(column3, column4);
+					
+				listRetSimple.Items.Add("PSACR");
+				project = column3.Min() / 10.0F;
+				listRetSimple.Items[7].SubItems.Add(project.ToString());
+				if (project < 0)
+				{
+					listRetSimple.Items[7].UseItemStyleForSubItems = false;
+					// The eight Cat-5 rows use indices 0 to 7 in the order added.
+					listRetSimple.Items[7].SubItems[1].ForeColor = Color.Red;
+				}
+			}else{//Cat-6 Insertion Loss Tests
+				// The Cat-6 blocks begin at 56, 2056, 11392, 17616, 23840, 42512, 48736 and 58072.
+				// 2000 = 250 points × 4 columns × 2.
+				int start = 56;int length=2000;
+				byte[] data = GetDetailData(strFile,start,length);
+					if(data==null)  return;
+				// Insertion loss covers 250 points, and every later Cat-6 test covers 778.
+				short[] column3 = GetArrayData(data,250,4);
+				short[] column4 = GetLimitData(_strStdFile,250,"ISO_E_CHA_ATT");
+					if(column4==null)  return;
+				// Limit minus measured, as in the other insertion-loss blocks.
+				ShortArrayMinus(column4, column3);
+					
+				listRetSimple.Items.Add("Insertion Loss");
+				float project = column4.Min() / 10.0F;
+				listRetSimple.Items[0].SubItems.Add(project.ToString());
+				if (project < 0)
+				{
+					listRetSimple.Items[0].UseItemStyleForSubItems = false;
+					listRetSimple.Items[0].SubItems[1].ForeColor = Color.Red;
+				}
+				//Cat-6 NEXT 
+				start = start + length;length = 9336;
+				data = GetDetailData(strFile,start,length);
+					if(data==null)  return;
+				column3 = GetArrayData(data,778,6,true);
+				column4 = GetLimitData(_strStdFile,778,"ISO_E_CHA_NEXT");
+					if(column4==null)  return;
+				// Measured minus limit. The same order holds for every remaining Cat-6 test.
+				ShortArrayMinus(column3, column4);
+
+				listRetSimple.Items.Add("NEXT");
+				project = column3.Min() / 10.0F;
+				listRetSimple.Items[1].SubItems.Add(project.ToString());
+				if (project < 0)
+				{
+					listRetSimple.Items[1].UseItemStyleForSubItems = false;
+					listRetSimple.Items[1].SubItems[1].ForeColor = Color.Red;
+				}
+
+				//Cat-6 PSNEXT 
+				start = start + length;length = 6224;
+				data = GetDetailData(strFile,start,length);
+					if(data==null)  return;
+				column3 = GetArrayData(data,778,4,true);
+				column4 = GetLimitData(_strStdFile,778,"ISO_E_CHA_PSNEXT");
+					if(column4==null)  return;
+				ShortArrayMinus(column3, column4);
+
+				listRetSimple.Items.Add("PSNEXT");
+				project = column3.Min() / 10.0F;
+				listRetSimple.Items[2].SubItems.Add(project.ToString());
+				if (project < 0)
+				{
+					listRetSimple.Items[2].UseItemStyleForSubItems = false;
+					listRetSimple.Items[2].SubItems[1].ForeColor = Color.Red;
+				}
+
+
+				//Cat-6 Return 
+				start = start + length;length = 6224;
+				data = GetDetailData(strFile,start,length);
+					if(data==null)  return;
+				column3 = GetArrayData(data,778,4,true);
+				column4 = GetLimitData(_strStdFile,778,"ISO_E_CHA_ECHO");
+					if(column4==null)  return;
+				ShortArrayMinus(column3, column4);
+					
+				listRetSimple.Items.Add("Retrun Loss");
+				project = column3.Min() / 10.0F;
+				listRetSimple.Items[3].SubItems.Add(project.ToString());
+				if (project < 0)
+				{
+					listRetSimple.Items[3].UseItemStyleForSubItems = false;
+					listRetSimple.Items[3].SubItems[1].ForeColor = Color.Red;
+				}
+
+				//Cat-6 ELFEXT
+				start = start + length;length = 18672;
+				data = GetDetailData(strFile,start,length);
+					if(data==null)  return;
+				column3 = GetArrayData(data,778,4,true);
+				column4 = GetLimitData(_strStdFile,778,"ISO_E_CHA_ELFEXT");
+					if(column4==null)  return;
+				ShortArrayMinus(column3, column4);
+					
+				listRetSimple.Items.Add("ELFEXT");
+				project = column3.Min() / 10.0F;
+				listRetSimple.Items[4].SubItems.Add(project.ToString());
+				if (project < 0)
+				{
+					listRetSimple.Items[4].UseItemStyleForSubItems = false;
+					listRetSimple.Items[4].SubItems[1].ForeColor = Color.Red;
+				}
+				//Cat-6 PSELFEXT
+				start = start + length;length = 6224;
+				data = GetDetailData(strFile,start,length);
+					if(data==null)  return;
+				column3 = GetArrayData(data,778,4,true);
+				column4 = GetLimitData(_strStdFile,778,"ISO_E_CHA_PSELFEXT");
+					if(column4==null)  return;
+				ShortArrayMinus(column3, column4);
+
+				listRetSimple.Items.Add("PSELFEXT");
+				project = column3.Min() / 10.0F;
+				listRetSimple.Items[5].SubItems.Add(project.ToString());
+				if (project < 0)
+				{
+					listRetSimple.Items[5].UseItemStyleForSubItems = false;
+					listRetSimple.Items[5].SubItems[1].ForeColor = Color.Red;
+				}
+				//Cat-6 ACR
+				start = start + length;length = 9336;
+				data = GetDetailData(strFile,start,length);
+					if(data==null)  return;
+				column3 = GetArrayData(data,778,4,true);
+				column4 = GetLimitData(_strStdFile,778,"ISO_E_CHA_ACR");
+					if(column4==null)  return;
+				ShortArrayMinus(column3, column4);
+
+				listRetSimple.Items.Add("ACR");
+				project = column3.Min() / 10.0F;
+				listRetSimple.Items[6].SubItems.Add(project.ToString());
+				if (project < 0)
+				{
+					listRetSimple.Items[6].UseItemStyleForSubItems = false;
+					listRetSimple.Items[6].SubItems[1].ForeColor = Color.Red;
+				}
+				//Cat-6 PSACR
+				start = start + length;length = 6224;
+				data = GetDetailData(strFile,start,length);
+					if(data==null)  return;
+				column3 = GetArrayData(data,778,4,true);
+				column4 = GetLimitData(_strStdFile,778,"ISO_E_CHA_PSACR");
+					if(column4==null)  return;
+				ShortArrayMinus(column3, column4);
+					
+				listRetSimple.Items.Add("PSACR");
+				project = column3.Min() / 10.0F;
+				listRetSimple.Items[7].SubItems.Add(project.ToString());
+				if (project < 0)
+				{
+					listRetSimple.Items[7].UseItemStyleForSubItems = false;
+					listRetSimple.Items[7].SubItems[1].ForeColor = Color.Red;
+				}
+			}
+		}
+		
+		/// <summary>
+		/// Same as HandleIsoFromCha, but with the North American limit keys, and fewer tests. Cat-3
+		/// gives two rows, Cat-5 gives six (no ACR or PSACR), and the fallback Cat-6 branch gives
+		/// six. The byte layout and offsets are the same as in the ISO version.
+		/// </summary>
+		private void HandleTiaFromCha(string strFile){ 
+			// The Items indices below assume the list starts empty.
+			listRetSimple.Items.Clear();
+			// The same case-sensitive name test as the ISO version. Anything that is not
+			// Cat3/ClassC or Cat5/ClassD is read with the TIA_6 limits.
+			if(strFile.Contains("Cat3")||strFile.Contains("ClassC"))
+			{
+				//Cat-3 Insertion Loss Tests
+				int start = 56;
+				int length = 128;
+				byte[] data = GetDetailData(strFile,start,length);
+					// A failed read returns with only the rows added so far.
+					if(data==null)  return;
+				short[] column3 = GetArrayData(data,16,4);
+				short[] column4 = GetLimitData(_strStdFile,16,"TIA_3_CHA_ATT");
+					if(column4==null)  return;
+				// Insertion loss margin is limit minus measured, read from column4 in tenths of a
+				// dB.
+				ShortArrayMinus(column4, column3);
+					
+				listRetSimple.Items.Add("Insertion Loss");
+				float project = column4.Min() / 10.0F;
+				listRetSimple.Items[0].SubItems.Add(project.ToString());
+				if (project < 0)
+				{
+					listRetSimple.Items[0].UseItemStyleForSubItems = false;
+					listRetSimple.Items[0].SubItems[1].ForeColor = Color.Red;
+				}
+					
+				//Cat-3 NEXT Tests
+				start = start + length;
+				length = 1212;
+				data = GetDetailData(strFile,start,length);
+					if(data==null)  return;
+				column3 = GetArrayData(data,101,6,true);
+				column4 = GetLimitData(_strStdFile,101,"TIA_3_CHA_NEXT");
+					if(column4==null)  return;
+				// Measured minus limit for NEXT.
+				ShortArrayMinus(column3, column4);
+
+				listRetSimple.Items.Add("NEXT");
+				project = column3.Min() / 10.0F;
+				listRetSimple.Items[1].SubItems.Add(project.ToString());
+				if (project < 0)
+				{
+					listRetSimple.Items[1].UseItemStyleForSubItems = false;
+					listRetSimple.Items[1].SubItems[1].ForeColor = Color.Red;
+				}
+			}else if(strFile.Contains("Cat5")||strFile.Contains("ClassD")){//Cat-5 Insertion Loss Tests
+				// The Cat-5 offsets match the ISO version: 56, 856, 6592, 10416, 14240 and 25712.
+				int start = 56;int length=800;
+				byte[] data = GetDetailData(strFile,start,length);
+					if(data==null)  return;
+				short[] column3 = GetArrayData(data,100,4);
+				short[] column4 = GetLimitData(_strStdFile,100,"TIA_5_CHA_ATT");
+					if(column4==null)  return;
+				// Limit minus measured, as for every insertion-loss block.
+				ShortArrayMinus(column4, column3);
+					
+				listRetSimple.Items.Add("Insertion Loss");
+				float project = column4.Min() / 10.0F;
+				listRetSimple.Items[0].SubItems.Add(project.ToString());
+				if (project < 0)
+				{
+					listRetSimple.Items[0].UseItemStyleForSubItems = false;
+					listRetSimple.Items[0].SubItems[1].ForeColor = Color.Red;
+				}
+				//Cat-5 NEXT 
+				start = start + length;length = 5736;
+				data = GetDetailData(strFile,start,length);
+					if(data==null)  return;
+				column3 = GetArrayData(data,478,6,true);
+				column4 = GetLimitData(_strStdFile,478,"TIA_5_CHA_NEXT");
+					if(column4==null)  return;
+				// Measured minus limit for each Cat-5 test from here on.
+				ShortArrayMinus(column3, column4);
+
+				listRetSimple.Items.Add("NEXT");
+				project = column3.Min() / 10.0F;
+				listRetSimple.Items[1].SubItems.Add(project.ToString());
+				if (project < 0)
+				{
+					listRetSimple.Items[1].UseItemStyleForSubItems = false;
+					listRetSimple.Items[1].SubItems[1].ForeColor = Color.Red;
+				}
+
+				//Cat-5 PSNEXT 
+				start = start + length;length = 3824;
+				data = GetDetailData(strFile,start,length);
+					if(data==null)  return;
+				column3 = GetArrayData(data,478,4,true);
+				column4 = GetLimitData(_strStdFile,478,"TIA_5_CHA_PSNEXT");
+					if(column4==null)  return;
+				ShortArrayMinus(column3, column4);
+
+				listRetSimple.Items.Add("PSNEXT");
+				project = column3.Min() / 10.0F;
+				listRetSimple.Items[2].SubItems.Add(project.ToString());
+				if (project < 0)
+				{
+					listRetSimple.Items[2].UseItemStyleForSubItems = false;
+					listRetSimple.Items[2].SubItems[1].ForeColor = Color.Red;
+				}
+
+
+				//Cat-5 Return 
+				start = start + length;length = 3824;
+				data = GetDetailData(strFile,start,length);
+					if(data==null)  return;
+				column3 = GetArrayData(data,478,4,true);
+				column4 = GetLimitData(_strStdFile,478,"TIA_5_CHA_ECHO");
+					if(column4==null)  return;
+				ShortArrayMinus(column3, column4);
+					
+				listRetSimple.Items.Add("Retrun Loss");
+				project = column3.Min() / 10.0F;
+				listRetSimple.Items[3].SubItems.Add(project.ToString());
+				if (project < 0)
+				{
+					listRetSimple.Items[3].UseItemStyleForSubItems = false;
+					listRetSimple.Items[3].SubItems[1].ForeColor = Color.Red;
+				}
+
+				//Cat-5 ELFEXT 
+				start = start + length;length = 11472;
+				data = GetDetailData(strFile,start,length);
+					if(data==null)  return;
+				column3 = GetArrayData(data,478,4,true);
+				column4 = GetLimitData(_strStdFile,478,"TIA_5_CHA_ELFEXT");
+					if(column4==null)  return;
+				ShortArrayMinus(column3, column4);
+					
+				listRetSimple.Items.Add("ELFEXT");
+				project = column3.Min() / 10.0F;
+				listRetSimple.Items[4].SubItems.Add(project.ToString());
+				if (project < 0)
+				{
+					listRetSimple.Items[4].UseItemStyleForSubItems = false;
+					listRetSimple.Items[4].SubItems[1].ForeColor = Color.Red;
+				}
+				//Cat-5 PSELFEXT
+				start = start + length;length = 3824;
+				data = GetDetailData(strFile,start,length);
+					if(data==null)  return;
+				column3 = GetArrayData(data,478,4,true);
+				column4 = GetLimitData(_strStdFile,478,"TIA_5_CHA_PSELFEXT");
+					if(column4==null)  return;
+				ShortArrayMinus(column3, column4);
+
+				listRetSimple.Items.Add("PSELFEXT");
+				project = column3.Min() / 10.0F;
+				listRetSimple.Items[5].SubItems.Add(project.ToString());
+				if (project < 0)
+				{
+					listRetSimple.Items[5].UseItemStyleForSubItems = false;
+					listRetSimple.Items[5].SubItems[1].ForeColor = Color.Red;
+				}
+			}else{//Cat-6 Insertion Loss Tests
+				// The Cat-6 offsets match the ISO version up to PSELFEXT: 56, 2056, 11392, 17616,
+				// 23840 and 42512.
+				int start = 56;int length=2000;
+				byte[] data = GetDetailData(strFile,start,length);
+					if(data==null)  return;
+				short[] column3 = GetArrayData(data,250,4);
+				short[] column4 = GetLimitData(_strStdFile,250,"TIA_6_CHA_ATT");
+					if(column4==null)  return;
+				// Limit minus measured for insertion loss.
+				ShortArrayMinus(column4, column3);
+					
+				listRetSimple.Items.Add("Insertion Loss");
+				float project = column4.Min() / 10.0F;
+				listRetSimple.Items[0].SubItems.Add(project.ToString());
+				if (project < 0)
+				{
+					listRetSimple.Items[0].UseItemStyleForSubItems = false;
+					listRetSimple.Items[0].SubItems[1].ForeColor = Color.Red;
+				}
+				//Cat-6 NEXT 
+				start = start + length;length = 9336;
+				data = GetDetailData(strFile,start,length);
+					if(data==null)  return;
+				column3 = GetArrayData(data,778,6,true);
+				column4 = GetLimitData(_strStdFile,778,"TIA_6_CHA_NEXT");
+					if(column4==null)  return;
+				// Measured minus limit for each Cat-6 test from here on.
+				ShortArrayMinus(column3, column4);
+
+				listRetSimple.Items.Add("NEXT");
+				project = column3.Min() / 10.0F;
+				listRetSimple.Items[1].SubItems.Add(project.ToString());
+				if (project < 0)
+				{
+					listRetSimple.Items[1].UseItemStyleForSubItems = false;
+					listRetSimple.Items[1].SubItems[1].ForeColor = Color.Red;
+				}
+
+				//Cat-6 PSNEXT 
+				start = start + length;length = 6224;
+				data = GetDetailData(strFile,start,length);
+					if(data==null)  return;
+				column3 = GetArrayData(data,778,4,true);
+				column4 = GetLimitData(_strStdFile,778,"TIA_6_CHA_PSNEXT");
+					if(column4==null)  return;
+				ShortArrayMinus(column3, column4);
+
+				listRetSimple.Items.Add("PSNEXT");
+				project = column3.Min() / 10.0F;
+				listRetSimple.Items[2].SubItems.Add(project.ToString());
+				if (project < 0)
+				{
+					listRetSimple.Items[2].UseItemStyleForSubItems = false;
+					listRetSimple.Items[2].SubItems[1].ForeColor = Color.Red;
+				}
+
+
+				//Cat-6 Return 
+				start = start + length;length = 6224;
+				data = GetDetailData(strFile,start,length);
+					if(data==null)  return;
+				column3 = GetArrayData(data,778,4,true);
+				column4 = GetLimitData(_strStdFile,778,"TIA_6_CHA_ECHO");
+					if(column4==null)  return;
+				ShortArrayMinus(column3, column4);
+					
+				listRetSimple.Items.Add("Retrun Loss");
+				project = column3.Min() / 10.0F;
+				listRetSimple.Items[3].SubItems.Add(project.ToString());
+				if (project < 0)
+				{
+					listRetSimple.Items[3].UseItemStyleForSubItems = false;
+					listRetSimple.Items[3].SubItems[1].ForeColor = Color.Red;
+				}
+
+				//Cat-6 ELFEXT
+				start = start + length;length = 18672;
+				data = GetDetailData(strFile,start,length);
+					if(data==null)  return;
+				column3 = GetArrayData(data,778,4,true);
+				column4 = GetLimitData(_strStdFile,778,"TIA_6_CHA_ELFEXT");
+					if(column4==null)  return;
+				ShortArrayMinus(column3, column4);
+					
+				listRetSimple.Items.Add("ELFEXT");
+				project = column3.Min() / 10.0F;
+				listRetSimple.Items[4].SubItems.Add(project.ToString());
+				if (project < 0)
+				{
+					listRetSimple.Items[4].UseItemStyleForSubItems = false;
+					listRetSimple.Items[4].SubItems[1].ForeColor = Color.Red;
+				}
+				//Cat-6 PSELFEXT
+				start = start + length;length = 6224;
+				data = GetDetailData(strFile,start,length);
+					if(data==null)  return;
+				column3 = GetArrayData(data,778,4,true);
+				column4 = GetLimitData(_strStdFile,778,"TIA_6_CHA_PSELFEXT");
+					if(column4==null)  return;
+				ShortArrayMinus(column3, column4);
+
+				listRetSimple.Items.Add("PSELFEXT");
+				project = column3.Min() / 10.0F;
+				// The six Cat-6 rows use indices 0 to 5 in the order added.
+				listRetSimple.Items[5].SubItems.Add(project.ToString());
+				if (project < 0)
+				{
+					listRetSimple.Items[5].UseItemStyleForSubItems = false;
+					listRetSimple.Items[5].SubItems[1].ForeColor = Color.Red;
+				}
+			}
+		}
+	}
+}
