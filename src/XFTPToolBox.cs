@@ -1,12 +1,294 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
+using toolbox.Properties;
 
 namespace toolbox
 {
+	/// <summary>
+	/// Node levels of treeRet: the root "Project", and one node per imported job under it.
+	/// </summary>
+	enum TreeViewLevel
+	{
+		Level_Prj = 0,
+		Level_Config = 1
+	}
+
 	public partial class XFTPToolBox : Form
 	{
+		private string _strStdFile;			//standard.ini beside the executable
+		private List<string> _testItems = new List<string>();
+		private float[][] _datTest;
+		private int _nPageCount;
+		private int _nPageNumber;
+		private BufferedGraphicsContext _ptMemContext;
+		private BufferedGraphics _ptMem;
+		private Graphics _dcMem;
+		private TreeNode nodeActive;
+		private Point ptPopup;
+		private RGForm formRG;
+		private TelForm formTel;
+		private SummaryForm formSumm;
+
+		public XFTPToolBox()
+		{
+			InitializeComponent();
+			// Built the way DetailForm builds _fileStd: everything up to the last backslash of
+			// the executable path, then the file name.
+			_strStdFile = Application.ExecutablePath.Substring(0, (Application.ExecutablePath.LastIndexOf("\\")+1));
+			_strStdFile += "standard.ini";
+		}
+
+		/// <summary>
+		/// Returns the nLength bytes at nOffset of strFile, or null when the file can't be read or
+		/// is too short.
+		/// </summary>
+		public static byte[] GetDetailData(string strFile, int nOffset, int nLength)
+		{
+			try
+			{
+				using (FileStream fs = new FileStream(strFile, FileMode.Open, FileAccess.Read, FileShare.Read))
+				{
+					if (fs.Length < (long)nOffset + nLength)
+						return null;
+					byte[] data = new byte[nLength];
+					fs.Seek(nOffset, SeekOrigin.Begin);
+					int nRead = 0;
+					while (nRead < nLength)
+					{
+						int n = fs.Read(data, nRead, nLength - nRead);
+						if (n == 0)
+							return null;
+						nRead += n;
+					}
+					return data;
+				}
+			}
+			catch (IOException)
+			{
+				return null;
+			}
+			catch (UnauthorizedAccessException)
+			{
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// Returns the text after "strKey=" in strFile, one KEY=value a line, or null when the file
+		/// or the key is missing. Lines without '=' and [section] lines are skipped.
+		/// </summary>
+		private static string GetKeyValue(string strFile, string strKey)
+		{
+			if (!File.Exists(strFile))
+				return null;
+			foreach (string strLine in File.ReadAllLines(strFile))
+			{
+				int nPos = strLine.IndexOf('=');
+				if (nPos < 0 || strLine.TrimStart().StartsWith("["))
+					continue;
+				if (strLine.Substring(0, nPos).Trim() == strKey)
+					return strLine.Substring(nPos + 1).Trim();
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// The first nCount values of strKey in standard.ini, in tenths of a dB, or null when the
+		/// file or the key is missing or holds fewer values.
+		/// </summary>
+		public static short[] GetLimitData(string strFile, int nCount, string strKey)
+		{
+			string strValue = GetKeyValue(strFile, strKey);
+			if (strValue == null)
+				return null;
+			string[] arrValue = strValue.Split(',');
+			if (arrValue.Length < nCount)
+				return null;
+			short[] nLimits = new short[nCount];
+			for (int i = 0; i < nCount; i++)
+			{
+				nLimits[i] = short.Parse(arrValue[i].Trim(), CultureInfo.InvariantCulture);
+			}
+			return nLimits;
+		}
+
+		/// <summary>
+		/// The frequency axis strKey of standard.ini in MHz, or null when the file or key is missing.
+		/// </summary>
+		public static float[] GetFreq(string strFile, string strKey)
+		{
+			string strValue = GetKeyValue(strFile, strKey);
+			if (strValue == null)
+				return null;
+			return strValue.Split(',').Select(str => float.Parse(str.Trim(), CultureInfo.InvariantCulture)).ToArray();
+		}
+
+		/// <summary>
+		/// For each of the nCount points, the largest value over the nColumn curves of data (the
+		/// smallest when bMin). Curve c's point i is the little-endian short at byte
+		/// 2 * (c * nCount + i). No caller sets bReserved.
+		/// </summary>
+		public static short[] GetArrayData(byte[] data, int nCount, int nColumn, bool bMin = false, bool bReserved = false)
+		{
+			short[] nResult = new short[nCount];
+			for (int i = 0; i < nCount; i++)
+			{
+				for (int c = 0; c < nColumn; c++)
+				{
+					short nValue = BitConverter.ToInt16(data, 2 * (c * nCount + i));
+					if (c == 0 || (bMin ? nValue < nResult[i] : nValue > nResult[i]))
+						nResult[i] = nValue;
+				}
+			}
+			return nResult;
+		}
+
+		/// <summary>
+		/// a[i] -= b[i] in place; the caller reads the difference from a.
+		/// </summary>
+		public static void ShortArrayMinus(short[] a, short[] b)
+		{
+			for (int i = 0; i < a.Length; i++)
+			{
+				a[i] -= b[i];
+			}
+		}
+
+		/// <summary>
+		/// Fills the 13 job fields from job.ini in the folder of the active job. A missing key leaves
+		/// its field empty.
+		/// </summary>
+		private void UpdateJobInfo()
+		{
+			string strIni = Path.Combine((string)nodeActive.Tag, "job.ini");
+			textJobID.Text = GetKeyValue(strIni, "Inspector_JobID") ?? "";
+			textOperator.Text = GetKeyValue(strIni, "Inspector_Operator") ?? "";
+			textComp.Text = GetKeyValue(strIni, "Inspector_Company") ?? "";
+			textPhone.Text = GetKeyValue(strIni, "Inspector_Tel") ?? "";
+			textDate.Text = GetKeyValue(strIni, "Inspector_Date") ?? "";
+			textJobIDS.Text = GetKeyValue(strIni, "Site_JobID") ?? "";
+			textCompanyS.Text = GetKeyValue(strIni, "Site_Company") ?? "";
+			textAddressS.Text = GetKeyValue(strIni, "Site_Address") ?? "";
+			textCityS.Text = GetKeyValue(strIni, "Site_City") ?? "";
+			textContactS.Text = GetKeyValue(strIni, "Site_Contact") ?? "";
+			textTelS.Text = GetKeyValue(strIni, "Site_Tel") ?? "";
+			textEmaiS.Text = GetKeyValue(strIni, "Site_Email") ?? "";
+			textPostCodeS.Text = GetKeyValue(strIni, "Site_Postcode") ?? "";
+		}
+
+		/// <summary>
+		/// Appends one row per result file of the configuration folder strPath, in name order:
+		/// No., Cable ID, Configuration, Limit, Date, Result, File. The row's Tag is the file path.
+		/// </summary>
+		private void GenerateResultList(string strPath)
+		{
+			string[] arrFile = Directory.GetFiles(strPath, "*.dat");
+			Array.Sort(arrFile, StringComparer.Ordinal);
+			foreach (string strFile in arrFile)
+			{
+				byte[] bHead = GetDetailData(strFile, 0, 56);
+				string strLimit = Resources.UNF;
+				string strResult = "Fail";
+				if (bHead != null)
+				{
+					strLimit = Encoding.ASCII.GetString(bHead, 0, 16).TrimEnd('\0');
+					if (strLimit.Length == 0)
+						strLimit = Resources.UNDEF;
+					if (bHead[24] == 1)
+						strResult = "Pass";
+				}
+				ListViewItem item = new ListViewItem((listRet.Items.Count + 1).ToString());
+				item.SubItems.Add(Path.GetFileNameWithoutExtension(strFile));
+				item.SubItems.Add(Path.GetFileName(strPath.TrimEnd(Path.DirectorySeparatorChar)));
+				item.SubItems.Add(strLimit);
+				item.SubItems.Add(File.GetLastWriteTime(strFile).ToString("yyyy-MM-dd HH:mm:ss"));
+				item.SubItems.Add(strResult);
+				item.SubItems.Add(strFile);
+				item.Tag = strFile;
+				listRet.Items.Add(item);
+			}
+		}
+
+		/// <summary>
+		/// Adds the job folder strJobPath under the tree's root, with one child per configuration
+		/// folder, and makes it the active job.
+		/// </summary>
+		private void ImportJob(string strJobPath)
+		{
+			TreeNode nodeJob = new TreeNode(Path.GetFileName(strJobPath.TrimEnd(Path.DirectorySeparatorChar)));
+			nodeJob.Tag = strJobPath;
+			string[] arrCfg = Directory.GetDirectories(strJobPath);
+			Array.Sort(arrCfg, StringComparer.Ordinal);
+			foreach (string strCfg in arrCfg)
+			{
+				TreeNode nodeCfg = new TreeNode(Path.GetFileName(strCfg));
+				nodeCfg.Tag = strCfg;
+				nodeJob.Nodes.Add(nodeCfg);
+			}
+			treeRet.Nodes[(int)TreeViewLevel.Level_Prj].Nodes.Add(nodeJob);
+			treeRet.ExpandAll();
+			ActivateJob(nodeJob);
+		}
+
+		/// <summary>
+		/// Makes nodeJob the active job: shown bold, its fields filled from job.ini and the list
+		/// filled with the results of each of its configurations.
+		/// </summary>
+		private void ActivateJob(TreeNode nodeJob)
+		{
+			if (this.nodeActive != null)
+			{
+				this.nodeActive.NodeFont = treeRet.Font;
+			}
+			this.nodeActive = nodeJob;
+			this.nodeActive.NodeFont = new Font(treeRet.Font, FontStyle.Bold);
+			this.nodeActive.Text = nodeJob.Text;
+
+			UpdateJobInfo();
+			listRet.Items.Clear();
+			listRetSimple.Items.Clear();
+			foreach (TreeNode nodeCfg in nodeJob.Nodes)
+			{
+				GenerateResultList((string)nodeCfg.Tag);
+			}
+		}
+
+		private void importJobToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			OpenFileDialog dlg = new OpenFileDialog();
+			dlg.Title = "Import Job";
+			dlg.Filter = "Job (job.ini)|job.ini|All files (*.*)|*.*";
+			if (dlg.ShowDialog() == DialogResult.OK)
+			{
+				ImportJob(Path.GetDirectoryName(dlg.FileName));
+			}
+		}
+
+		private void treeRet_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e)
+		{
+			if ((int)TreeViewLevel.Level_Config == e.Node.Level)
+			{
+				ActivateJob(e.Node);
+			}
+		}
+
+		/// <summary>
+		/// Keeps where the right button went down, so Remove finds the node under the mouse.
+		/// </summary>
+		private void treeRet_MouseDown(object sender, MouseEventArgs e)
+		{
+			if (e.Button == MouseButtons.Right)
+			{
+				ptPopup = new Point(e.X, e.Y);
+			}
+		}
+
 		/// <summary>
 		/// Fills listRetSimple with the worst margin per test for a channel result, checked against
 		/// the international limit sets. The category comes from substrings of the file name. A
