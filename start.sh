@@ -1,10 +1,11 @@
 #!/bin/bash
-# Starts the program from its build output folder (DetailForm and the main window look for
+# Starts the printer stand-in (stubs/printer.sh), then the program from its build output folder (DetailForm and the main window look for
 # standard.ini beside the executable, which under Mono means the working folder). Builds first
 # if needed, writes the certifier stand-in's sample job to ~/SampleJob if it isn't there, and
 # uses Xvfb when there is no screen.
 set -e
 cd "$(dirname "$0")"
+bash stubs/printer.sh
 [ -f src/bin/Debug/net48/toolbox.exe ] && [ -f stubs/certifier/bin/Debug/net48/certifier.exe ] ||
   dotnet build toolbox.slnx -nologo -v q
 [ -f "$HOME/SampleJob/job.ini" ] || mono stubs/certifier/bin/Debug/net48/certifier.exe "$HOME/SampleJob"

@@ -110,7 +110,7 @@ namespace toolbox.Tests
     /// </summary>
     static class Job
     {
-        public static readonly string StdFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "standard.ini");
+        public static readonly string StdFile = Path.Combine(Path.GetDirectoryName(typeof(Job).Assembly.Location), "standard.ini");
         public static readonly byte[] Straight = { 1, 2, 3, 4, 5, 6, 7, 8 };
 
         public static string NewFolder(string strName)
@@ -133,10 +133,10 @@ namespace toolbox.Tests
         public static string WriteResult(string strCfg, string strName, string strLimit, bool bPass, string strKeys,
             int nSpace, string strDipTest = null, int nDip = 0)
         {
-            char cClass = strKeys[4];
-            int nAtt = cClass == 'C' ? 16 : cClass == 'D' ? 100 : 250;
-            int nNext = cClass == 'C' ? 101 : cClass == 'D' ? 478 : 778;
-            string[] arrTest = cClass == 'C' ? new[] { "ATT", "NEXT", "ECHO" } :
+            int nClass = "C3D5E6".IndexOf(strKeys[4]) / 2;
+            int nAtt = new[] { 16, 100, 250 }[nClass];
+            int nNext = new[] { 101, 478, 778 }[nClass];
+            string[] arrTest = nClass == 0 ? new[] { "ATT", "NEXT", "ECHO" } :
                 new[] { "ATT", "NEXT", "PSNEXT", "ECHO", "ELFEXT", "PSELFEXT", "ACR", "PSACR" };
             MemoryStream ms = new MemoryStream();
             BinaryWriter bw = new BinaryWriter(ms);
