@@ -1,8 +1,8 @@
 #!/bin/bash
-# Starts the printer stand-in (stubs/printer.sh), then the program from its build output folder (DetailForm and the main window look for
-# standard.ini beside the executable, which under Mono means the working folder). Builds first
-# if needed, writes the certifier stand-in's sample job to ~/SampleJob if it isn't there, and
-# uses Xvfb when there is no screen.
+# Starts the printer stand-in (stubs/printer.sh), then the program from its build output folder
+# (DetailForm and the main window look for standard.ini beside the executable, which under Mono
+# means the working folder). Builds first if needed, writes the certifier stand-in's sample job
+# to ~/SampleJob if it isn't there, and uses Xvfb when there is no screen.
 set -e
 cd "$(dirname "$0")"
 bash stubs/printer.sh
