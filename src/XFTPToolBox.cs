@@ -87,7 +87,7 @@ namespace toolbox
 		{
 			if (!File.Exists(strFile))
 				return null;
-			foreach (string strLine in File.ReadAllLines(strFile))
+			foreach (string strLine in File.ReadLines(strFile))
 			{
 				int nPos = strLine.IndexOf('=');
 				if (nPos < 0 || strLine.TrimStart().StartsWith("["))
