@@ -8,8 +8,9 @@ namespace toolbox
         {
             CustomMessageBox ds = new CustomMessageBox();
             ds.StrMessage = strMessage;
-            // ShowDialog blocks until the dialog closes; the form is never disposed here.
+            // ShowDialog blocks until the dialog closes; the form is disposed after it.
             ds.ShowDialog();
+            ds.Dispose();
         }
     }
 }

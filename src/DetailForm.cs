@@ -310,15 +310,13 @@ namespace toolbox
         }
 
         /// <summary>
-        /// Paint draws _datTest, which holds every row. The view limited to ticked pairs comes only
-        /// from RealShowByteCheck, so a repaint brings back all rows until a tick changes or a new
-        /// measurement is chosen.
+        /// Paint draws _datTmp, as RealShowByteCheck does, so a repaint keeps hidden pairs hidden.
         /// </summary>
         private void picChart_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
-            // _datTest is null until a measurement has been chosen, so paints that arrive before
+            // _datTmp is null until a measurement has been chosen, so paints that arrive before
             // that pass null to ShowChart.
-            this.chartView.ShowChart(e.Graphics, _datTest);
+            this.chartView.ShowChart(e.Graphics, _datTmp);
 
         }
 
@@ -334,12 +332,13 @@ namespace toolbox
 
         /// <summary>
         /// This draws _datTmp, so hidden pairs are left out. It draws straight onto the control's
-        /// window outside the Paint cycle, so the result lasts only until the next repaint.
+        /// window outside the Paint cycle; a repaint draws the same rows.
         /// </summary>
         private void RealShowByteCheck()
         {
             Graphics gGraphics = Graphics.FromHwnd(picChart.Handle);
             chartView.ShowChart(gGraphics, _datTmp);
+            gGraphics.Dispose();
         }
         /// <summary>
         /// This loads the limit curve and every pair curve for the chosen measurement, then draws
@@ -389,8 +388,8 @@ namespace toolbox
                             int nGap = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            // A new array replaces the previous measurement. _datTmp still refers
-                            // to the old rows until the copy at the end of the method.
+                            // A new array replaces the previous measurement. _datTmp stays empty
+                            // until the copy at the end of the method.
                             _datTest = new float[nGap][];
                             // Here the ATT array replaces the NEXT array set above. It must stay
                             // after that call.
@@ -412,8 +411,8 @@ namespace toolbox
                                     if (vByte == null)
                                     {
                                         // A failed read stops here. The rows not yet read stay at
-                                        // zero in _datTest, and _datTmp and the drawing keep the
-                                        // previous measurement.
+                                        // zero in _datTest, and _datTmp stays empty, so the next
+                                        // repaint shows no curves.
                                         return;
                                     }
                                     // The bytes are copied in the machine's byte order, so each
@@ -3309,9 +3308,12 @@ namespace toolbox
         private void InitTestItem(int nIndex)
         {
             // Setting Checked below raises ItemChecked. The flag makes the handler ignore those
-            // events while _datTmp may still have the previous measurement's shape.
+            // events while the list is built.
             _bInitSwitch = true;
             lsItem.Items.Clear(); 
+            // The old rows do not fit the new list, so they go; until ShowProfileByType has loaded
+            // the new measurement, ticks have no rows to change.
+            _datTmp = null;
             // ACR uses the same six combinations as NEXT and must keep the same order, because the
             // file blocks are read in that order.
             if ("NEXT" == this.comboType.Items[nIndex].ToString() || "ACR" == comboType.Items[nIndex].ToString())
@@ -3385,9 +3387,9 @@ namespace toolbox
         private void comboType_SelectionChangeCommitted(object sender, System.EventArgs e)
         {
             int nIndex = this.comboType.SelectedIndex;
-            // The list is rebuilt before the data is loaded, and the flag set inside it keeps the
-            // new items' tick events away from the old _datTmp. ShowProfileByType then rebuilds
-            // _datTmp with every row, which matches the all-ticked list.
+            // The list is rebuilt before the data is loaded, and _datTmp is emptied with it.
+            // ShowProfileByType then rebuilds _datTmp with every row, which matches the
+            // all-ticked list.
             InitTestItem(nIndex);
             ShowProfileByType(nIndex);
         }
@@ -3407,7 +3409,7 @@ namespace toolbox
             if (e.Item.Checked == false)
             {
                 int nIndex = e.Item.Index;
-                // _datTmp is null until the first measurement has loaded, so there is nothing to
+                // _datTmp is null until the chosen measurement has loaded, so there is nothing to
                 // hide yet.
                 if (_datTmp != null)
                 {

@@ -36,6 +36,7 @@ namespace toolbox
         Color _colorFrame;		//边框的颜色
         Color _colorText;	//文字的颜色
         List<Color> _colorTab;		//颜色表：在各种示波器里，示波轨迹的不同颜色
+        bool _bColorTabSet;		//SetColorTab was called: ShowChart keeps its table
 
         public SimChart(Control ctrl)
         {
@@ -116,6 +117,7 @@ namespace toolbox
             {
                 _colorTab.Add(item);
             }
+            _bColorTabSet = true;
         }
 
         //函数功能：设置文字的颜色
@@ -183,10 +185,9 @@ namespace toolbox
         {
             //记录来自Paint的DC
             _dc = dc;
-            if(fData!=null)
+            if(fData!=null && !_bColorTabSet)
             {
-                // The colour table is rebuilt on every call with data, so a table from SetColorTab
-                // only stays in effect while ShowChart is called with null.
+                // Without a table from SetColorTab, the preset table is chosen by curve count.
                 if(fData.Count() <= 4)
                 {
                     InitColorTab4();
@@ -234,8 +235,8 @@ namespace toolbox
 
                 int nCount = fData[k].Count();
                 float fXUnitWidth, fX0, fY0, fY1;
-                // Curve k takes colour k. The table has 5 entries when there are up to 4 curves
-                // and 13 otherwise, so at most 13 curves can be shown.
+                // Curve k takes colour k. The preset table has 5 entries when there are up to 4
+                // curves and 13 otherwise, so at most 13 curves can be shown with it.
                 Pen pen4Profile = new Pen(_colorTab[k]);
 
                 // Pixels per X unit across the plot width, which is the control width minus the
@@ -261,6 +262,7 @@ namespace toolbox
                                     fX0 + fXUnitWidth * (_arrayFreq[i + 1] - _fXStart),
                                     fY1 + _fTop);
                 }
+                pen4Profile.Dispose();
             }
         }
 
@@ -369,6 +371,9 @@ namespace toolbox
                 0 + _fLeft,
                 _fTop + _nBottomMargin + (_fHeight - _nBottomMargin - _nBottomMargin - fYHeight) / 2
                 );
+            penFrame.Dispose();
+            font.Dispose();
+            brush.Dispose();
         }
 
         //函数功能：清除图表默认的背景色
@@ -376,6 +381,7 @@ namespace toolbox
         {
             SolidBrush brush = new SolidBrush(_backGround);
             _dcMem.FillRectangle(brush, _fLeft, _fTop, _fWidth, _fHeight);
+            brush.Dispose();
         }
     }
 }

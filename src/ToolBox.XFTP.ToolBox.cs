@@ -292,7 +292,10 @@ namespace toolbox
                     fTmpTop += fLineSpacing;
                     iIndex++;
                 }
+                pen.Dispose();
             }
+            brush.Dispose();
+            font.Dispose();
         }
 
         /// <summary>

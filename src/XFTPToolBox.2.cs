@@ -941,6 +941,7 @@ namespace toolbox
 
                 break;
             }
+            dlgForm.Dispose();
         }
 
         /// <summary>
@@ -954,6 +955,8 @@ namespace toolbox
             if (listRet.SelectedItems.Count == 0)
             {
                 CustomMessageBoxDlg.Show("Please choose a test item");
+                pd.Dispose();
+                doc.Dispose();
                 return;
             }
             doc.PrintPage += new PrintPageEventHandler(this.pd_PrintPage);
@@ -972,6 +975,8 @@ namespace toolbox
             pd.ShowIcon = false;
             pd.StartPosition = FormStartPosition.CenterScreen;
             pd.ShowDialog();
+            pd.Dispose();
+            doc.Dispose();
         }
     }
 }

@@ -11,8 +11,8 @@ namespace toolbox
         /// family comes from strTestLimit (ISO, otherwise TIA). Channel or permanent link depends
         /// on whether strFile contains "CHA". The category comes from "Cat3"/"ClassC", then
         /// "Cat5"/"ClassD", otherwise the default branch. Returns false as soon as one limit or
-        /// measured curve cannot be read. strFile and strTestLimit must not be null, because
-        /// Contains is called on them.
+        /// measured curve cannot be read, or when no branch matches strItem. strFile and
+        /// strTestLimit must not be null, because Contains is called on them.
         /// </summary>
         private bool PrintChartViewByTyte(Graphics dc, string strFile, string strTestLimit, string strItem, float fLeft, float fTop, float fWidth, float fHeight)
         {
@@ -26,6 +26,8 @@ namespace toolbox
             scChart.BackGround = Color.White;
             scChart.ColorText = Color.Black;
             scChart.ColorFrame = Color.Black;
+            // Cleared so that an item no branch below matches is not drawn from a previous call.
+            _datTest = null;
             // Contains is an ordinal, case-sensitive match, so only an upper-case "ISO" anywhere
             // in strTestLimit selects ISO limits. Every other value falls to the TIA branch.
             if (strTestLimit.Contains("ISO"))
@@ -2739,6 +2741,11 @@ namespace toolbox
                         }
                     }
                 }
+            }
+            // An item that no branch matched leaves _datTest empty: nothing was loaded.
+            if (_datTest == null)
+            {
+                return false;
             }
             // Draws on dc, the same Graphics the SimChart was built with, using the rows left in
             // _datTest, limit row first.

@@ -211,12 +211,18 @@ namespace toolbox
         private void bulkPrintPreview_Click(object sender, EventArgs e)
         {
             _nPageCount = listRet.Items.Count;
+            if(_nPageCount == 0)
+            {
+                CustomMessageBoxDlg.Show("Please import an job");
+                return;
+            }
             // pd_BulkPrintPage advances these shared counters, so they must be reset before every
-            // run.
+            // run: the preview's own and each print from the preview window's button.
             _nPageNumber = 1;
 
             PrintDocument pd = new PrintDocument();
             PrintPreviewDialog dlg = new PrintPreviewDialog();
+            pd.BeginPrint += delegate { _nPageNumber = 1; };
             pd.PrintPage += new PrintPageEventHandler(pd_BulkPrintPage);
             foreach (PaperSize ps in pd.PrinterSettings.PaperSizes)
             {
@@ -295,12 +301,19 @@ namespace toolbox
                     break;
                 }
             }
-            pd.Print();
-            if (listRet.SelectedItems.Count != 0)
+            // A print that throws still ends the update, so the list repaints again.
+            try
             {
-                UpdateSimpleTestResult(listRet.SelectedItems[0].Index);
+                pd.Print();
             }
-            listRetSimple.EndUpdate();
+            finally
+            {
+                if (listRet.SelectedItems.Count != 0)
+                {
+                    UpdateSimpleTestResult(listRet.SelectedItems[0].Index);
+                }
+                listRetSimple.EndUpdate();
+            }
         }
 
         private void pd_BulkPrintPage(object sender, PrintPageEventArgs e)

@@ -28,11 +28,11 @@ namespace toolbox.Tests
         public void PrintingWithNothingChosenAsksForARowOrAJob()
         {
             XFTPToolBox form = Driver.MainWindow();
-            foreach (string strItem in new[] { "printToolStripMenuItem", "printToolStripMenuItem1", "toolStripPrint", "bulkPrint" })
+            foreach (string strItem in new[] { "printToolStripMenuItem", "printToolStripMenuItem1", "toolStripPrint", "bulkPrint", "bulkPrintPreview" })
             {
                 ToolStripItem item = Driver.Get<ToolStripItem>(form, strItem);
                 CustomMessageBox dlg = (CustomMessageBox)Driver.Dialogs(() => item.PerformClick()).Single();
-                Assert.Equal(strItem == "bulkPrint" ? "Please import an job" : "Please choose a test item", dlg.StrMessage);
+                Assert.Equal(strItem.StartsWith("bulk") ? "Please import an job" : "Please choose a test item", dlg.StrMessage);
             }
             form.Close();
         }

@@ -107,5 +107,20 @@ namespace toolbox.Tests
             Assert.Equal(6, Driver.List(form, "listRetSimple").Items.Count);
             form.Close();
         }
+
+        [Fact]
+        public void BulkPreviewPrintsFromItsFirstPageEachTime()
+        {
+            XFTPToolBox form = SampleWindow();
+            ToolStripItem item = Driver.Get<ToolStripItem>(form, "bulkPrintPreview");
+            PrintDocument doc = ((PrintPreviewDialog)Driver.Dialogs(() => item.PerformClick()).Single()).Document;
+            // As the preview window's print button does: the same document printed again.
+            PreviewPrintController ctl = new PreviewPrintController();
+            doc.PrintController = ctl;
+            doc.Print();
+            doc.Print();
+            Assert.Equal(3, ctl.GetPreviewPageInfo().Length);
+            form.Close();
+        }
     }
 }

@@ -64,6 +64,28 @@ namespace toolbox.Tests
             Assert.NotNull(datTest[3]);
             items.Items[2].Checked = true;
             Assert.Equal(datTest[3], Driver.Get<float[][]>(dlg, "_datTmp")[3]);
+
+            // A repaint, as when the window is uncovered, keeps a hidden pair hidden. The last
+            // pair's curve is drawn in gray, on top of the others.
+            PictureBox pic = Driver.Get<PictureBox>(dlg, "picChart");
+            int Painted(Color clr)
+            {
+                using (Bitmap bmp = new Bitmap(pic.Width, pic.Height))
+                {
+                    using (Graphics g = Graphics.FromImage(bmp))
+                        Driver.Call(dlg, "picChart_Paint", pic, new PaintEventArgs(g, pic.ClientRectangle));
+                    int n = 0;
+                    for (int x = 0; x < bmp.Width; x++)
+                        for (int y = 0; y < bmp.Height; y++)
+                            if (bmp.GetPixel(x, y).ToArgb() == clr.ToArgb())
+                                n++;
+                    return n;
+                }
+            }
+            Color clrLast = Color.FromArgb(128, 128, 128);
+            Assert.True(Painted(clrLast) > 50);
+            items.Items[11].Checked = false;
+            Assert.Equal(0, Painted(clrLast));
             dlg.Close();
         }
 
