@@ -217,7 +217,8 @@ namespace toolbox
                 return;
             }
             // pd_BulkPrintPage advances these shared counters, so they must be reset before every
-            // run: the preview's own and each print from the preview window's button.
+            // run. BeginPrint resets the page number again for each print of the document: the
+            // preview's rendering and every print from the preview window's own button.
             _nPageNumber = 1;
 
             PrintDocument pd = new PrintDocument();
