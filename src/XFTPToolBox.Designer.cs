@@ -21,8 +21,8 @@ namespace toolbox
             this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.importJobToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+            this.printPreviewToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.printToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.printToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.bulkPrintPreview = new System.Windows.Forms.ToolStripMenuItem();
             this.bulkPrint = new System.Windows.Forms.ToolStripMenuItem();
             this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -56,8 +56,8 @@ namespace toolbox
             this.textContactS = new System.Windows.Forms.TextBox();
             this.labelTelS = new System.Windows.Forms.Label();
             this.textTelS = new System.Windows.Forms.TextBox();
-            this.labelEmaiS = new System.Windows.Forms.Label();
-            this.textEmaiS = new System.Windows.Forms.TextBox();
+            this.labelEmailS = new System.Windows.Forms.Label();
+            this.textEmailS = new System.Windows.Forms.TextBox();
             this.labelPostCodeS = new System.Windows.Forms.Label();
             this.textPostCodeS = new System.Windows.Forms.TextBox();
             this.listRet = new System.Windows.Forms.ListView();
@@ -95,8 +95,8 @@ namespace toolbox
             this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.importJobToolStripMenuItem,
             this.toolStripSeparator1,
+            this.printPreviewToolStripMenuItem,
             this.printToolStripMenuItem,
-            this.printToolStripMenuItem1,
             this.bulkPrintPreview,
             this.bulkPrint});
             this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
@@ -115,19 +115,19 @@ namespace toolbox
             this.toolStripSeparator1.Name = "toolStripSeparator1";
             this.toolStripSeparator1.Size = new System.Drawing.Size(177, 6);
             // 
+            // printPreviewToolStripMenuItem
+            // 
+            this.printPreviewToolStripMenuItem.Name = "printPreviewToolStripMenuItem";
+            this.printPreviewToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
+            this.printPreviewToolStripMenuItem.Text = "Print Pre&view";
+            this.printPreviewToolStripMenuItem.Click += new System.EventHandler(this.printPreviewToolStripMenuItem_Click);
+            // 
             // printToolStripMenuItem
             // 
             this.printToolStripMenuItem.Name = "printToolStripMenuItem";
             this.printToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
-            this.printToolStripMenuItem.Text = "Print Pre&view";
+            this.printToolStripMenuItem.Text = "&Print";
             this.printToolStripMenuItem.Click += new System.EventHandler(this.printToolStripMenuItem_Click);
-            // 
-            // printToolStripMenuItem1
-            // 
-            this.printToolStripMenuItem1.Name = "printToolStripMenuItem1";
-            this.printToolStripMenuItem1.Size = new System.Drawing.Size(180, 22);
-            this.printToolStripMenuItem1.Text = "&Print";
-            this.printToolStripMenuItem1.Click += new System.EventHandler(this.printToolStripMenuItem1_Click);
             // 
             // bulkPrintPreview
             // 
@@ -238,8 +238,8 @@ namespace toolbox
             this.groupJob.Controls.Add(this.textContactS);
             this.groupJob.Controls.Add(this.labelTelS);
             this.groupJob.Controls.Add(this.textTelS);
-            this.groupJob.Controls.Add(this.labelEmaiS);
-            this.groupJob.Controls.Add(this.textEmaiS);
+            this.groupJob.Controls.Add(this.labelEmailS);
+            this.groupJob.Controls.Add(this.textEmailS);
             this.groupJob.Controls.Add(this.labelPostCodeS);
             this.groupJob.Controls.Add(this.textPostCodeS);
             this.groupJob.Location = new System.Drawing.Point(220, 56);
@@ -425,21 +425,21 @@ namespace toolbox
             this.textTelS.Size = new System.Drawing.Size(240, 20);
             this.textTelS.TabIndex = 21;
             // 
-            // labelEmaiS
+            // labelEmailS
             // 
-            this.labelEmaiS.AutoSize = true;
-            this.labelEmaiS.Location = new System.Drawing.Point(390, 163);
-            this.labelEmaiS.Name = "labelEmaiS";
-            this.labelEmaiS.Size = new System.Drawing.Size(110, 13);
-            this.labelEmaiS.TabIndex = 22;
-            this.labelEmaiS.Text = "Site_Email:";
+            this.labelEmailS.AutoSize = true;
+            this.labelEmailS.Location = new System.Drawing.Point(390, 163);
+            this.labelEmailS.Name = "labelEmailS";
+            this.labelEmailS.Size = new System.Drawing.Size(110, 13);
+            this.labelEmailS.TabIndex = 22;
+            this.labelEmailS.Text = "Site_Email:";
             // 
-            // textEmaiS
+            // textEmailS
             // 
-            this.textEmaiS.Location = new System.Drawing.Point(515, 160);
-            this.textEmaiS.Name = "textEmaiS";
-            this.textEmaiS.Size = new System.Drawing.Size(240, 20);
-            this.textEmaiS.TabIndex = 23;
+            this.textEmailS.Location = new System.Drawing.Point(515, 160);
+            this.textEmailS.Name = "textEmailS";
+            this.textEmailS.Size = new System.Drawing.Size(240, 20);
+            this.textEmailS.TabIndex = 23;
             // 
             // labelPostCodeS
             // 
@@ -596,8 +596,8 @@ namespace toolbox
         private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem importJobToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
+        private System.Windows.Forms.ToolStripMenuItem printPreviewToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem printToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem printToolStripMenuItem1;
         private System.Windows.Forms.ToolStripMenuItem bulkPrintPreview;
         private System.Windows.Forms.ToolStripMenuItem bulkPrint;
         private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem;
@@ -631,8 +631,8 @@ namespace toolbox
         private System.Windows.Forms.TextBox textContactS;
         private System.Windows.Forms.Label labelTelS;
         private System.Windows.Forms.TextBox textTelS;
-        private System.Windows.Forms.Label labelEmaiS;
-        private System.Windows.Forms.TextBox textEmaiS;
+        private System.Windows.Forms.Label labelEmailS;
+        private System.Windows.Forms.TextBox textEmailS;
         private System.Windows.Forms.Label labelPostCodeS;
         private System.Windows.Forms.TextBox textPostCodeS;
         private System.Windows.Forms.ListView listRet;

@@ -948,7 +948,7 @@ namespace toolbox
         /// Previews a print of the selected results. A row must be selected before anything is
         /// built into the preview.
         /// </summary>
-        private void printToolStripMenuItem_Click(object sender, EventArgs e)
+        private void printPreviewToolStripMenuItem_Click(object sender, EventArgs e)
         {
             PrintPreviewDialog pd = new PrintPreviewDialog();
             PrintDocument doc = new PrintDocument();

@@ -14,7 +14,7 @@ namespace toolbox
         /// measured curve cannot be read, or when no branch matches strItem. strFile and
         /// strTestLimit must not be null, because Contains is called on them.
         /// </summary>
-        private bool PrintChartViewByTyte(Graphics dc, string strFile, string strTestLimit, string strItem, float fLeft, float fTop, float fWidth, float fHeight)
+        private bool PrintChartViewByType(Graphics dc, string strFile, string strTestLimit, string strItem, float fLeft, float fTop, float fWidth, float fHeight)
         {
             SimChart scChart = new SimChart(dc, fLeft, fTop, fWidth, fHeight);
             // Every category branch below calls SetCoord again, with 16, 100 or 250 as the second

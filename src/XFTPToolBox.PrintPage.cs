@@ -101,7 +101,7 @@ namespace toolbox
             top += fHeight;
 
             e.Graphics.DrawString("Site_Email:", font, new SolidBrush(Color.Black), left, top);
-            e.Graphics.DrawString(textEmaiS.Text, font, new SolidBrush(Color.Black), left + (fHeight * 8), top);
+            e.Graphics.DrawString(textEmailS.Text, font, new SolidBrush(Color.Black), left + (fHeight * 8), top);
             top += fHeight;
 
             e.Graphics.DrawString("Site_Postcode:", font, new SolidBrush(Color.Black), left, top);
@@ -113,7 +113,7 @@ namespace toolbox
         /// and last columns. This needs at least one selected item in listRet, because
         /// SelectedItems[0] throws otherwise.
         /// </summary>
-        private void PrintSummury(PrintPageEventArgs e)
+        private void PrintSummary(PrintPageEventArgs e)
         {
             float right, top, fHeight16, fHeight, fRectWidth, fRectHeight;
             Font font;

@@ -51,7 +51,7 @@ namespace toolbox
                     // rounded down to a whole unit.
                     f1 = e.PageBounds.Right / 2;
                 }
-                if (PrintChartViewByTyte(e.Graphics, strFile, listRet.SelectedItems[0].SubItems[3].Text, strItem, f1, f6, f3, f5))
+                if (PrintChartViewByType(e.Graphics, strFile, listRet.SelectedItems[0].SubItems[3].Text, strItem, f1, f6, f3, f5))
                 {
                     // The item name is printed only when its chart was drawn.
                     e.Graphics.DrawString(strItem, this.Font, new SolidBrush(Color.Black), f1 + f4, f6 + f4 / 3);
@@ -73,7 +73,7 @@ namespace toolbox
             string strFile = (string)listRet.SelectedItems[0].Tag;
             PrintHead("Cable Test Information", e);
             PrintTestInfo(e);
-            PrintSummury(e);
+            PrintSummary(e);
             //图表展示
             if (strFile.Contains("Cat") || strFile.Contains("Class"))
             {
@@ -90,7 +90,7 @@ namespace toolbox
             	
 		}
 
-        private void printToolStripMenuItem1_Click(object sender, EventArgs e)
+        private void printToolStripMenuItem_Click(object sender, EventArgs e)
         {
               // pd_PrintPage reads SelectedItems[0], so printing needs a selected row.
               if (listRet.SelectedItems.Count == 0)
@@ -116,7 +116,7 @@ namespace toolbox
 
         private void toolStripPrint_Click(object sender, EventArgs e)
         {
-            printToolStripMenuItem1_Click(sender, e);
+            printToolStripMenuItem_Click(sender, e);
         }
 
         private void removeToolStripMenuItem_Click(object sender, EventArgs e)
@@ -336,7 +336,7 @@ namespace toolbox
             string strFile = (string)listRet.Items[_nPageNumber - 1].Tag;
             PrintHead("Cable Test Information", e);
             PrintTestInfo(e);
-            PrintSummury(e, _nPageNumber - 1);
+            PrintSummary(e, _nPageNumber - 1);
             //图表展示
             if (strFile.Contains("Cat") || strFile.Contains("Class"))
             {
@@ -352,7 +352,7 @@ namespace toolbox
             PrintPageNum(e);
             _nPageNumber++;
         }
-        private void PrintSummury(PrintPageEventArgs e, int nIndex)
+        private void PrintSummary(PrintPageEventArgs e, int nIndex)
         {
             float f1, f2, f3, f4, f5, f6;
             Font font;
@@ -425,7 +425,7 @@ namespace toolbox
                 {
                     f1 = e.PageBounds.Right/2;
                 }
-                if (PrintChartViewByTyte(e.Graphics, strFile, listRet.Items[nLoop].SubItems[3].Text, strItem, f1, f6, f3, f5))
+                if (PrintChartViewByType(e.Graphics, strFile, listRet.Items[nLoop].SubItems[3].Text, strItem, f1, f6, f3, f5))
                 {
                     e.Graphics.DrawString(strItem, this.Font, new SolidBrush(Color.Black), f1 + f4, f6 + f4 / 3);
                 }

@@ -178,7 +178,7 @@ namespace toolbox
 			textCityS.Text = GetKeyValue(strIni, "Site_City") ?? "";
 			textContactS.Text = GetKeyValue(strIni, "Site_Contact") ?? "";
 			textTelS.Text = GetKeyValue(strIni, "Site_Tel") ?? "";
-			textEmaiS.Text = GetKeyValue(strIni, "Site_Email") ?? "";
+			textEmailS.Text = GetKeyValue(strIni, "Site_Email") ?? "";
 			textPostCodeS.Text = GetKeyValue(strIni, "Site_Postcode") ?? "";
 		}
 

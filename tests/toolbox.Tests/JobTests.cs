@@ -45,7 +45,7 @@ namespace toolbox.Tests
             Assert.Equal("JobA", Driver.Get<TextBox>(form, "textJobID").Text);
             Assert.Equal("Tom", Driver.Get<TextBox>(form, "textOperator").Text);
             Assert.Equal("Eastport", Driver.Get<TextBox>(form, "textCityS").Text);
-            Assert.Equal("", Driver.Get<TextBox>(form, "textEmaiS").Text);
+            Assert.Equal("", Driver.Get<TextBox>(form, "textEmailS").Text);
 
             ListView list = Driver.List(form, "listRet");
             string strCfg1 = Path.Combine(strJob, "Cfg1");

@@ -28,7 +28,7 @@ namespace toolbox.Tests
         public void PrintingWithNothingChosenAsksForARowOrAJob()
         {
             XFTPToolBox form = Driver.MainWindow();
-            foreach (string strItem in new[] { "printToolStripMenuItem", "printToolStripMenuItem1", "toolStripPrint", "bulkPrint", "bulkPrintPreview" })
+            foreach (string strItem in new[] { "printPreviewToolStripMenuItem", "printToolStripMenuItem", "toolStripPrint", "bulkPrint", "bulkPrintPreview" })
             {
                 ToolStripItem item = Driver.Get<ToolStripItem>(form, strItem);
                 CustomMessageBox dlg = (CustomMessageBox)Driver.Dialogs(() => item.PerformClick()).Single();
