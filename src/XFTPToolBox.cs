@@ -312,22 +312,22 @@ namespace toolbox
 					// A failed read ends the whole method. Rows already added stay in the list,
 					// and the later tests get no row.
 					if(data==null)  return;
-				short[] column3 = GetArrayData(data,16,4);
+				short[] nValues = GetArrayData(data,16,4);
 				// The limit table is looked up by key in _strStdFile with the same point count as
 				// the measured block, so the two arrays line up element by element.
-				short[] column4 = GetLimitData(_strStdFile,16,"ISO_C_CHA_ATT");
-					if(column4==null)  return;
+				short[] nLimits = GetLimitData(_strStdFile,16,"ISO_C_CHA_ATT");
+					if(nLimits==null)  return;
 				// For insertion loss, lower is better, so the margin is limit minus measured and
-				// the limit array is passed first. The margin is then read from column4.
-				ShortArrayMinus(column4, column3);
+				// the limit array is passed first. The margin is then read from nLimits.
+				ShortArrayMinus(nLimits, nValues);
 					
 				listRetSimple.Items.Add("Insertion Loss");
 				// Values are in tenths of a dB. A worst margin of -15 is shown as -1.5. Min()
 				// throws if the array is empty.
-				float project = column4.Min() / 10.0F;
-				listRetSimple.Items[0].SubItems.Add(project.ToString());
+				float nMinSpace = nLimits.Min() / 10.0F;
+				listRetSimple.Items[0].SubItems.Add(nMinSpace.ToString());
 				// Only a negative margin is marked. A margin of exactly 0 counts as a pass.
-				if (project < 0)
+				if (nMinSpace < 0)
 				{
 					// WinForms ignores a sub-item's ForeColor while the item style applies to its
 					// sub-items, so that style is turned off first.
@@ -341,16 +341,16 @@ namespace toolbox
 				data = GetDetailData(strFile,start,length);
 					if(data==null)  return;
 				// For the other tests, higher is better, so the margin is measured minus limit.
-				// The measured array comes first here and the result is read from column3.
-				column3 = GetArrayData(data,101,6,true);
-				column4 = GetLimitData(_strStdFile,101,"ISO_C_CHA_NEXT");
-					if(column4==null)  return;
-				ShortArrayMinus(column3, column4);
+				// The measured array comes first here and the result is read from nValues.
+				nValues = GetArrayData(data,101,6,true);
+				nLimits = GetLimitData(_strStdFile,101,"ISO_C_CHA_NEXT");
+					if(nLimits==null)  return;
+				ShortArrayMinus(nValues, nLimits);
 
 				listRetSimple.Items.Add("NEXT");
-				project = column3.Min() / 10.0F;
-				listRetSimple.Items[1].SubItems.Add(project.ToString());
-				if (project < 0)
+				nMinSpace = nValues.Min() / 10.0F;
+				listRetSimple.Items[1].SubItems.Add(nMinSpace.ToString());
+				if (nMinSpace < 0)
 				{
 					listRetSimple.Items[1].UseItemStyleForSubItems = false;
 					listRetSimple.Items[1].SubItems[1].ForeColor = Color.Red;
@@ -360,15 +360,15 @@ namespace toolbox
 				length = 808;
 				data = GetDetailData(strFile,start,length);
 					if(data==null)  return;
-				column3 = GetArrayData(data,101,4,true);
-				column4 = GetLimitData(_strStdFile,101,"ISO_C_CHA_ECHO");
-					if(column4==null)  return;
-				ShortArrayMinus(column3, column4);
+				nValues = GetArrayData(data,101,4,true);
+				nLimits = GetLimitData(_strStdFile,101,"ISO_C_CHA_ECHO");
+					if(nLimits==null)  return;
+				ShortArrayMinus(nValues, nLimits);
 					
 				listRetSimple.Items.Add("Retrun Loss");
-				project = column3.Min() / 10.0F;
-				listRetSimple.Items[2].SubItems.Add(project.ToString());
-				if (project < 0)
+				nMinSpace = nValues.Min() / 10.0F;
+				listRetSimple.Items[2].SubItems.Add(nMinSpace.ToString());
+				if (nMinSpace < 0)
 				{
 					listRetSimple.Items[2].UseItemStyleForSubItems = false;
 					listRetSimple.Items[2].SubItems[1].ForeColor = Color.Red;
@@ -380,16 +380,16 @@ namespace toolbox
 				byte[] data = GetDetailData(strFile,start,length);
 					if(data==null)  return;
 				// Insertion loss covers 100 points, but every later Cat-5 test covers 478.
-				short[] column3 = GetArrayData(data,100,4);
-				short[] column4 = GetLimitData(_strStdFile,100,"ISO_D_CHA_ATT");
-					if(column4==null)  return;
+				short[] nValues = GetArrayData(data,100,4);
+				short[] nLimits = GetLimitData(_strStdFile,100,"ISO_D_CHA_ATT");
+					if(nLimits==null)  return;
 				// Limit minus measured, as for Cat-3 insertion loss.
-				ShortArrayMinus(column4, column3);
+				ShortArrayMinus(nLimits, nValues);
 					
 				listRetSimple.Items.Add("Insertion Loss");
-				float project = column4.Min() / 10.0F;
-				listRetSimple.Items[0].SubItems.Add(project.ToString());
-				if (project < 0)
+				float nMinSpace = nLimits.Min() / 10.0F;
+				listRetSimple.Items[0].SubItems.Add(nMinSpace.ToString());
+				if (nMinSpace < 0)
 				{
 					listRetSimple.Items[0].UseItemStyleForSubItems = false;
 					listRetSimple.Items[0].SubItems[1].ForeColor = Color.Red;
@@ -398,16 +398,16 @@ namespace toolbox
 				start = start + length;length = 5736;
 				data = GetDetailData(strFile,start,length);
 					if(data==null)  return;
-				column3 = GetArrayData(data,478,6,true);
-				column4 = GetLimitData(_strStdFile,478,"ISO_D_CHA_NEXT");
-					if(column4==null)  return;
+				nValues = GetArrayData(data,478,6,true);
+				nLimits = GetLimitData(_strStdFile,478,"ISO_D_CHA_NEXT");
+					if(nLimits==null)  return;
 				// Measured minus limit. The same order holds for every remaining Cat-5 test.
-				ShortArrayMinus(column3, column4);
+				ShortArrayMinus(nValues, nLimits);
 
 				listRetSimple.Items.Add("NEXT");
-				project = column3.Min() / 10.0F;
-				listRetSimple.Items[1].SubItems.Add(project.ToString());
-				if (project < 0)
+				nMinSpace = nValues.Min() / 10.0F;
+				listRetSimple.Items[1].SubItems.Add(nMinSpace.ToString());
+				if (nMinSpace < 0)
 				{
 					listRetSimple.Items[1].UseItemStyleForSubItems = false;
 					listRetSimple.Items[1].SubItems[1].ForeColor = Color.Red;
@@ -417,15 +417,15 @@ namespace toolbox
 				start = start + length;length = 3824;
 				data = GetDetailData(strFile,start,length);
 					if(data==null)  return;
-				column3 = GetArrayData(data,478,4,true);
-				column4 = GetLimitData(_strStdFile,478,"ISO_D_CHA_PSNEXT");
-					if(column4==null)  return;
-				ShortArrayMinus(column3, column4);
+				nValues = GetArrayData(data,478,4,true);
+				nLimits = GetLimitData(_strStdFile,478,"ISO_D_CHA_PSNEXT");
+					if(nLimits==null)  return;
+				ShortArrayMinus(nValues, nLimits);
 
 				listRetSimple.Items.Add("PSNEXT");
-				project = column3.Min() / 10.0F;
-				listRetSimple.Items[2].SubItems.Add(project.ToString());
-				if (project < 0)
+				nMinSpace = nValues.Min() / 10.0F;
+				listRetSimple.Items[2].SubItems.Add(nMinSpace.ToString());
+				if (nMinSpace < 0)
 				{
 					listRetSimple.Items[2].UseItemStyleForSubItems = false;
 					listRetSimple.Items[2].SubItems[1].ForeColor = Color.Red;
@@ -436,15 +436,15 @@ namespace toolbox
 				start = start + length;length = 3824;
 				data = GetDetailData(strFile,start,length);
 					if(data==null)  return;
-				column3 = GetArrayData(data,478,4,true);
-				column4 = GetLimitData(_strStdFile,478,"ISO_D_CHA_ECHO");
-					if(column4==null)  return;
-				ShortArrayMinus(column3, column4);
+				nValues = GetArrayData(data,478,4,true);
+				nLimits = GetLimitData(_strStdFile,478,"ISO_D_CHA_ECHO");
+					if(nLimits==null)  return;
+				ShortArrayMinus(nValues, nLimits);
 					
 				listRetSimple.Items.Add("Retrun Loss");
-				project = column3.Min() / 10.0F;
-				listRetSimple.Items[3].SubItems.Add(project.ToString());
-				if (project < 0)
+				nMinSpace = nValues.Min() / 10.0F;
+				listRetSimple.Items[3].SubItems.Add(nMinSpace.ToString());
+				if (nMinSpace < 0)
 				{
 					listRetSimple.Items[3].UseItemStyleForSubItems = false;
 					listRetSimple.Items[3].SubItems[1].ForeColor = Color.Red;
@@ -454,15 +454,15 @@ namespace toolbox
 				start = start + length;length = 11472;
 				data = GetDetailData(strFile,start,length);
 					if(data==null)  return;
-				column3 = GetArrayData(data,478,4,true);
-				column4 = GetLimitData(_strStdFile,478,"ISO_D_CHA_ELFEXT");
-					if(column4==null)  return;
-				ShortArrayMinus(column3, column4);
+				nValues = GetArrayData(data,478,4,true);
+				nLimits = GetLimitData(_strStdFile,478,"ISO_D_CHA_ELFEXT");
+					if(nLimits==null)  return;
+				ShortArrayMinus(nValues, nLimits);
 					
 				listRetSimple.Items.Add("ELFEXT");
-				project = column3.Min() / 10.0F;
-				listRetSimple.Items[4].SubItems.Add(project.ToString());
-				if (project < 0)
+				nMinSpace = nValues.Min() / 10.0F;
+				listRetSimple.Items[4].SubItems.Add(nMinSpace.ToString());
+				if (nMinSpace < 0)
 				{
 					listRetSimple.Items[4].UseItemStyleForSubItems = false;
 					listRetSimple.Items[4].SubItems[1].ForeColor = Color.Red;
@@ -471,15 +471,15 @@ namespace toolbox
 				start = start + length;length = 3824;
 				data = GetDetailData(strFile,start,length);
 					if(data==null)  return;
-				column3 = GetArrayData(data,478,4,true);
-				column4 = GetLimitData(_strStdFile,478,"ISO_D_CHA_PSELFEXT");
-					if(column4==null)  return;
-				ShortArrayMinus(column3, column4);
+				nValues = GetArrayData(data,478,4,true);
+				nLimits = GetLimitData(_strStdFile,478,"ISO_D_CHA_PSELFEXT");
+					if(nLimits==null)  return;
+				ShortArrayMinus(nValues, nLimits);
 
 				listRetSimple.Items.Add("PSELFEXT");
-				project = column3.Min() / 10.0F;
-				listRetSimple.Items[5].SubItems.Add(project.ToString());
-				if (project < 0)
+				nMinSpace = nValues.Min() / 10.0F;
+				listRetSimple.Items[5].SubItems.Add(nMinSpace.ToString());
+				if (nMinSpace < 0)
 				{
 					listRetSimple.Items[5].UseItemStyleForSubItems = false;
 					listRetSimple.Items[5].SubItems[1].ForeColor = Color.Red;
@@ -488,15 +488,15 @@ namespace toolbox
 				start = start + length;length = 5736;
 				data = GetDetailData(strFile,start,length);
 					if(data==null)  return;
-				column3 = GetArrayData(data,478,4,true);
-				column4 = GetLimitData(_strStdFile,478,"ISO_D_CHA_ACR");
-					if(column4==null)  return;
-				ShortArrayMinus(column3, column4);
+				nValues = GetArrayData(data,478,4,true);
+				nLimits = GetLimitData(_strStdFile,478,"ISO_D_CHA_ACR");
+					if(nLimits==null)  return;
+				ShortArrayMinus(nValues, nLimits);
 
 				listRetSimple.Items.Add("ACR");
-				project = column3.Min() / 10.0F;
-				listRetSimple.Items[6].SubItems.Add(project.ToString());
-				if (project < 0)
+				nMinSpace = nValues.Min() / 10.0F;
+				listRetSimple.Items[6].SubItems.Add(nMinSpace.ToString());
+				if (nMinSpace < 0)
 				{
 					listRetSimple.Items[6].UseItemStyleForSubItems = false;
 					listRetSimple.Items[6].SubItems[1].ForeColor = Color.Red;
@@ -505,15 +505,15 @@ namespace toolbox
 				start = start + length;length = 3824;
 				data = GetDetailData(strFile,start,length);
 					if(data==null)  return;
-				column3 = GetArrayData(data,478,4,true);
-				column4 = GetLimitData(_strStdFile,478,"ISO_D_CHA_PSACR");
-					if(column4==null)  return;
-				ShortArrayMinus(column3, column4);
+				nValues = GetArrayData(data,478,4,true);
+				nLimits = GetLimitData(_strStdFile,478,"ISO_D_CHA_PSACR");
+					if(nLimits==null)  return;
+				ShortArrayMinus(nValues, nLimits);
 					
 				listRetSimple.Items.Add("PSACR");
-				project = column3.Min() / 10.0F;
-				listRetSimple.Items[7].SubItems.Add(project.ToString());
-				if (project < 0)
+				nMinSpace = nValues.Min() / 10.0F;
+				listRetSimple.Items[7].SubItems.Add(nMinSpace.ToString());
+				if (nMinSpace < 0)
 				{
 					listRetSimple.Items[7].UseItemStyleForSubItems = false;
 					// The eight Cat-5 rows use indices 0 to 7 in the order added.
@@ -526,16 +526,16 @@ namespace toolbox
 				byte[] data = GetDetailData(strFile,start,length);
 					if(data==null)  return;
 				// Insertion loss covers 250 points, and every later Cat-6 test covers 778.
-				short[] column3 = GetArrayData(data,250,4);
-				short[] column4 = GetLimitData(_strStdFile,250,"ISO_E_CHA_ATT");
-					if(column4==null)  return;
+				short[] nValues = GetArrayData(data,250,4);
+				short[] nLimits = GetLimitData(_strStdFile,250,"ISO_E_CHA_ATT");
+					if(nLimits==null)  return;
 				// Limit minus measured, as in the other insertion-loss blocks.
-				ShortArrayMinus(column4, column3);
+				ShortArrayMinus(nLimits, nValues);
 					
 				listRetSimple.Items.Add("Insertion Loss");
-				float project = column4.Min() / 10.0F;
-				listRetSimple.Items[0].SubItems.Add(project.ToString());
-				if (project < 0)
+				float nMinSpace = nLimits.Min() / 10.0F;
+				listRetSimple.Items[0].SubItems.Add(nMinSpace.ToString());
+				if (nMinSpace < 0)
 				{
 					listRetSimple.Items[0].UseItemStyleForSubItems = false;
 					listRetSimple.Items[0].SubItems[1].ForeColor = Color.Red;
@@ -544,16 +544,16 @@ namespace toolbox
 				start = start + length;length = 9336;
 				data = GetDetailData(strFile,start,length);
 					if(data==null)  return;
-				column3 = GetArrayData(data,778,6,true);
-				column4 = GetLimitData(_strStdFile,778,"ISO_E_CHA_NEXT");
-					if(column4==null)  return;
+				nValues = GetArrayData(data,778,6,true);
+				nLimits = GetLimitData(_strStdFile,778,"ISO_E_CHA_NEXT");
+					if(nLimits==null)  return;
 				// Measured minus limit. The same order holds for every remaining Cat-6 test.
-				ShortArrayMinus(column3, column4);
+				ShortArrayMinus(nValues, nLimits);
 
 				listRetSimple.Items.Add("NEXT");
-				project = column3.Min() / 10.0F;
-				listRetSimple.Items[1].SubItems.Add(project.ToString());
-				if (project < 0)
+				nMinSpace = nValues.Min() / 10.0F;
+				listRetSimple.Items[1].SubItems.Add(nMinSpace.ToString());
+				if (nMinSpace < 0)
 				{
 					listRetSimple.Items[1].UseItemStyleForSubItems = false;
 					listRetSimple.Items[1].SubItems[1].ForeColor = Color.Red;
@@ -563,15 +563,15 @@ namespace toolbox
 				start = start + length;length = 6224;
 				data = GetDetailData(strFile,start,length);
 					if(data==null)  return;
-				column3 = GetArrayData(data,778,4,true);
-				column4 = GetLimitData(_strStdFile,778,"ISO_E_CHA_PSNEXT");
-					if(column4==null)  return;
-				ShortArrayMinus(column3, column4);
+				nValues = GetArrayData(data,778,4,true);
+				nLimits = GetLimitData(_strStdFile,778,"ISO_E_CHA_PSNEXT");
+					if(nLimits==null)  return;
+				ShortArrayMinus(nValues, nLimits);
 
 				listRetSimple.Items.Add("PSNEXT");
-				project = column3.Min() / 10.0F;
-				listRetSimple.Items[2].SubItems.Add(project.ToString());
-				if (project < 0)
+				nMinSpace = nValues.Min() / 10.0F;
+				listRetSimple.Items[2].SubItems.Add(nMinSpace.ToString());
+				if (nMinSpace < 0)
 				{
 					listRetSimple.Items[2].UseItemStyleForSubItems = false;
 					listRetSimple.Items[2].SubItems[1].ForeColor = Color.Red;
@@ -582,15 +582,15 @@ namespace toolbox
 				start = start + length;length = 6224;
 				data = GetDetailData(strFile,start,length);
 					if(data==null)  return;
-				column3 = GetArrayData(data,778,4,true);
-				column4 = GetLimitData(_strStdFile,778,"ISO_E_CHA_ECHO");
-					if(column4==null)  return;
-				ShortArrayMinus(column3, column4);
+				nValues = GetArrayData(data,778,4,true);
+				nLimits = GetLimitData(_strStdFile,778,"ISO_E_CHA_ECHO");
+					if(nLimits==null)  return;
+				ShortArrayMinus(nValues, nLimits);
 					
 				listRetSimple.Items.Add("Retrun Loss");
-				project = column3.Min() / 10.0F;
-				listRetSimple.Items[3].SubItems.Add(project.ToString());
-				if (project < 0)
+				nMinSpace = nValues.Min() / 10.0F;
+				listRetSimple.Items[3].SubItems.Add(nMinSpace.ToString());
+				if (nMinSpace < 0)
 				{
 					listRetSimple.Items[3].UseItemStyleForSubItems = false;
 					listRetSimple.Items[3].SubItems[1].ForeColor = Color.Red;
@@ -600,15 +600,15 @@ namespace toolbox
 				start = start + length;length = 18672;
 				data = GetDetailData(strFile,start,length);
 					if(data==null)  return;
-				column3 = GetArrayData(data,778,4,true);
-				column4 = GetLimitData(_strStdFile,778,"ISO_E_CHA_ELFEXT");
-					if(column4==null)  return;
-				ShortArrayMinus(column3, column4);
+				nValues = GetArrayData(data,778,4,true);
+				nLimits = GetLimitData(_strStdFile,778,"ISO_E_CHA_ELFEXT");
+					if(nLimits==null)  return;
+				ShortArrayMinus(nValues, nLimits);
 					
 				listRetSimple.Items.Add("ELFEXT");
-				project = column3.Min() / 10.0F;
-				listRetSimple.Items[4].SubItems.Add(project.ToString());
-				if (project < 0)
+				nMinSpace = nValues.Min() / 10.0F;
+				listRetSimple.Items[4].SubItems.Add(nMinSpace.ToString());
+				if (nMinSpace < 0)
 				{
 					listRetSimple.Items[4].UseItemStyleForSubItems = false;
 					listRetSimple.Items[4].SubItems[1].ForeColor = Color.Red;
@@ -617,15 +617,15 @@ namespace toolbox
 				start = start + length;length = 6224;
 				data = GetDetailData(strFile,start,length);
 					if(data==null)  return;
-				column3 = GetArrayData(data,778,4,true);
-				column4 = GetLimitData(_strStdFile,778,"ISO_E_CHA_PSELFEXT");
-					if(column4==null)  return;
-				ShortArrayMinus(column3, column4);
+				nValues = GetArrayData(data,778,4,true);
+				nLimits = GetLimitData(_strStdFile,778,"ISO_E_CHA_PSELFEXT");
+					if(nLimits==null)  return;
+				ShortArrayMinus(nValues, nLimits);
 
 				listRetSimple.Items.Add("PSELFEXT");
-				project = column3.Min() / 10.0F;
-				listRetSimple.Items[5].SubItems.Add(project.ToString());
-				if (project < 0)
+				nMinSpace = nValues.Min() / 10.0F;
+				listRetSimple.Items[5].SubItems.Add(nMinSpace.ToString());
+				if (nMinSpace < 0)
 				{
 					listRetSimple.Items[5].UseItemStyleForSubItems = false;
 					listRetSimple.Items[5].SubItems[1].ForeColor = Color.Red;
@@ -634,15 +634,15 @@ namespace toolbox
 				start = start + length;length = 9336;
 				data = GetDetailData(strFile,start,length);
 					if(data==null)  return;
-				column3 = GetArrayData(data,778,4,true);
-				column4 = GetLimitData(_strStdFile,778,"ISO_E_CHA_ACR");
-					if(column4==null)  return;
-				ShortArrayMinus(column3, column4);
+				nValues = GetArrayData(data,778,4,true);
+				nLimits = GetLimitData(_strStdFile,778,"ISO_E_CHA_ACR");
+					if(nLimits==null)  return;
+				ShortArrayMinus(nValues, nLimits);
 
 				listRetSimple.Items.Add("ACR");
-				project = column3.Min() / 10.0F;
-				listRetSimple.Items[6].SubItems.Add(project.ToString());
-				if (project < 0)
+				nMinSpace = nValues.Min() / 10.0F;
+				listRetSimple.Items[6].SubItems.Add(nMinSpace.ToString());
+				if (nMinSpace < 0)
 				{
 					listRetSimple.Items[6].UseItemStyleForSubItems = false;
 					listRetSimple.Items[6].SubItems[1].ForeColor = Color.Red;
@@ -651,15 +651,15 @@ namespace toolbox
 				start = start + length;length = 6224;
 				data = GetDetailData(strFile,start,length);
 					if(data==null)  return;
-				column3 = GetArrayData(data,778,4,true);
-				column4 = GetLimitData(_strStdFile,778,"ISO_E_CHA_PSACR");
-					if(column4==null)  return;
-				ShortArrayMinus(column3, column4);
+				nValues = GetArrayData(data,778,4,true);
+				nLimits = GetLimitData(_strStdFile,778,"ISO_E_CHA_PSACR");
+					if(nLimits==null)  return;
+				ShortArrayMinus(nValues, nLimits);
 					
 				listRetSimple.Items.Add("PSACR");
-				project = column3.Min() / 10.0F;
-				listRetSimple.Items[7].SubItems.Add(project.ToString());
-				if (project < 0)
+				nMinSpace = nValues.Min() / 10.0F;
+				listRetSimple.Items[7].SubItems.Add(nMinSpace.ToString());
+				if (nMinSpace < 0)
 				{
 					listRetSimple.Items[7].UseItemStyleForSubItems = false;
 					listRetSimple.Items[7].SubItems[1].ForeColor = Color.Red;
@@ -685,17 +685,17 @@ namespace toolbox
 				byte[] data = GetDetailData(strFile,start,length);
 					// A failed read returns with only the rows added so far.
 					if(data==null)  return;
-				short[] column3 = GetArrayData(data,16,4);
-				short[] column4 = GetLimitData(_strStdFile,16,"TIA_3_CHA_ATT");
-					if(column4==null)  return;
-				// Insertion loss margin is limit minus measured, read from column4 in tenths of a
+				short[] nValues = GetArrayData(data,16,4);
+				short[] nLimits = GetLimitData(_strStdFile,16,"TIA_3_CHA_ATT");
+					if(nLimits==null)  return;
+				// Insertion loss margin is limit minus measured, read from nLimits in tenths of a
 				// dB.
-				ShortArrayMinus(column4, column3);
+				ShortArrayMinus(nLimits, nValues);
 					
 				listRetSimple.Items.Add("Insertion Loss");
-				float project = column4.Min() / 10.0F;
-				listRetSimple.Items[0].SubItems.Add(project.ToString());
-				if (project < 0)
+				float nMinSpace = nLimits.Min() / 10.0F;
+				listRetSimple.Items[0].SubItems.Add(nMinSpace.ToString());
+				if (nMinSpace < 0)
 				{
 					listRetSimple.Items[0].UseItemStyleForSubItems = false;
 					listRetSimple.Items[0].SubItems[1].ForeColor = Color.Red;
@@ -706,16 +706,16 @@ namespace toolbox
 				length = 1212;
 				data = GetDetailData(strFile,start,length);
 					if(data==null)  return;
-				column3 = GetArrayData(data,101,6,true);
-				column4 = GetLimitData(_strStdFile,101,"TIA_3_CHA_NEXT");
-					if(column4==null)  return;
+				nValues = GetArrayData(data,101,6,true);
+				nLimits = GetLimitData(_strStdFile,101,"TIA_3_CHA_NEXT");
+					if(nLimits==null)  return;
 				// Measured minus limit for NEXT.
-				ShortArrayMinus(column3, column4);
+				ShortArrayMinus(nValues, nLimits);
 
 				listRetSimple.Items.Add("NEXT");
-				project = column3.Min() / 10.0F;
-				listRetSimple.Items[1].SubItems.Add(project.ToString());
-				if (project < 0)
+				nMinSpace = nValues.Min() / 10.0F;
+				listRetSimple.Items[1].SubItems.Add(nMinSpace.ToString());
+				if (nMinSpace < 0)
 				{
 					listRetSimple.Items[1].UseItemStyleForSubItems = false;
 					listRetSimple.Items[1].SubItems[1].ForeColor = Color.Red;
@@ -725,16 +725,16 @@ namespace toolbox
 				int start = 56;int length=800;
 				byte[] data = GetDetailData(strFile,start,length);
 					if(data==null)  return;
-				short[] column3 = GetArrayData(data,100,4);
-				short[] column4 = GetLimitData(_strStdFile,100,"TIA_5_CHA_ATT");
-					if(column4==null)  return;
+				short[] nValues = GetArrayData(data,100,4);
+				short[] nLimits = GetLimitData(_strStdFile,100,"TIA_5_CHA_ATT");
+					if(nLimits==null)  return;
 				// Limit minus measured, as for every insertion-loss block.
-				ShortArrayMinus(column4, column3);
+				ShortArrayMinus(nLimits, nValues);
 					
 				listRetSimple.Items.Add("Insertion Loss");
-				float project = column4.Min() / 10.0F;
-				listRetSimple.Items[0].SubItems.Add(project.ToString());
-				if (project < 0)
+				float nMinSpace = nLimits.Min() / 10.0F;
+				listRetSimple.Items[0].SubItems.Add(nMinSpace.ToString());
+				if (nMinSpace < 0)
 				{
 					listRetSimple.Items[0].UseItemStyleForSubItems = false;
 					listRetSimple.Items[0].SubItems[1].ForeColor = Color.Red;
@@ -743,16 +743,16 @@ namespace toolbox
 				start = start + length;length = 5736;
 				data = GetDetailData(strFile,start,length);
 					if(data==null)  return;
-				column3 = GetArrayData(data,478,6,true);
-				column4 = GetLimitData(_strStdFile,478,"TIA_5_CHA_NEXT");
-					if(column4==null)  return;
+				nValues = GetArrayData(data,478,6,true);
+				nLimits = GetLimitData(_strStdFile,478,"TIA_5_CHA_NEXT");
+					if(nLimits==null)  return;
 				// Measured minus limit for each Cat-5 test from here on.
-				ShortArrayMinus(column3, column4);
+				ShortArrayMinus(nValues, nLimits);
 
 				listRetSimple.Items.Add("NEXT");
-				project = column3.Min() / 10.0F;
-				listRetSimple.Items[1].SubItems.Add(project.ToString());
-				if (project < 0)
+				nMinSpace = nValues.Min() / 10.0F;
+				listRetSimple.Items[1].SubItems.Add(nMinSpace.ToString());
+				if (nMinSpace < 0)
 				{
 					listRetSimple.Items[1].UseItemStyleForSubItems = false;
 					listRetSimple.Items[1].SubItems[1].ForeColor = Color.Red;
@@ -762,15 +762,15 @@ namespace toolbox
 				start = start + length;length = 3824;
 				data = GetDetailData(strFile,start,length);
 					if(data==null)  return;
-				column3 = GetArrayData(data,478,4,true);
-				column4 = GetLimitData(_strStdFile,478,"TIA_5_CHA_PSNEXT");
-					if(column4==null)  return;
-				ShortArrayMinus(column3, column4);
+				nValues = GetArrayData(data,478,4,true);
+				nLimits = GetLimitData(_strStdFile,478,"TIA_5_CHA_PSNEXT");
+					if(nLimits==null)  return;
+				ShortArrayMinus(nValues, nLimits);
 
 				listRetSimple.Items.Add("PSNEXT");
-				project = column3.Min() / 10.0F;
-				listRetSimple.Items[2].SubItems.Add(project.ToString());
-				if (project < 0)
+				nMinSpace = nValues.Min() / 10.0F;
+				listRetSimple.Items[2].SubItems.Add(nMinSpace.ToString());
+				if (nMinSpace < 0)
 				{
 					listRetSimple.Items[2].UseItemStyleForSubItems = false;
 					listRetSimple.Items[2].SubItems[1].ForeColor = Color.Red;
@@ -781,15 +781,15 @@ namespace toolbox
 				start = start + length;length = 3824;
 				data = GetDetailData(strFile,start,length);
 					if(data==null)  return;
-				column3 = GetArrayData(data,478,4,true);
-				column4 = GetLimitData(_strStdFile,478,"TIA_5_CHA_ECHO");
-					if(column4==null)  return;
-				ShortArrayMinus(column3, column4);
+				nValues = GetArrayData(data,478,4,true);
+				nLimits = GetLimitData(_strStdFile,478,"TIA_5_CHA_ECHO");
+					if(nLimits==null)  return;
+				ShortArrayMinus(nValues, nLimits);
 					
 				listRetSimple.Items.Add("Retrun Loss");
-				project = column3.Min() / 10.0F;
-				listRetSimple.Items[3].SubItems.Add(project.ToString());
-				if (project < 0)
+				nMinSpace = nValues.Min() / 10.0F;
+				listRetSimple.Items[3].SubItems.Add(nMinSpace.ToString());
+				if (nMinSpace < 0)
 				{
 					listRetSimple.Items[3].UseItemStyleForSubItems = false;
 					listRetSimple.Items[3].SubItems[1].ForeColor = Color.Red;
@@ -799,15 +799,15 @@ namespace toolbox
 				start = start + length;length = 11472;
 				data = GetDetailData(strFile,start,length);
 					if(data==null)  return;
-				column3 = GetArrayData(data,478,4,true);
-				column4 = GetLimitData(_strStdFile,478,"TIA_5_CHA_ELFEXT");
-					if(column4==null)  return;
-				ShortArrayMinus(column3, column4);
+				nValues = GetArrayData(data,478,4,true);
+				nLimits = GetLimitData(_strStdFile,478,"TIA_5_CHA_ELFEXT");
+					if(nLimits==null)  return;
+				ShortArrayMinus(nValues, nLimits);
 					
 				listRetSimple.Items.Add("ELFEXT");
-				project = column3.Min() / 10.0F;
-				listRetSimple.Items[4].SubItems.Add(project.ToString());
-				if (project < 0)
+				nMinSpace = nValues.Min() / 10.0F;
+				listRetSimple.Items[4].SubItems.Add(nMinSpace.ToString());
+				if (nMinSpace < 0)
 				{
 					listRetSimple.Items[4].UseItemStyleForSubItems = false;
 					listRetSimple.Items[4].SubItems[1].ForeColor = Color.Red;
@@ -816,15 +816,15 @@ namespace toolbox
 				start = start + length;length = 3824;
 				data = GetDetailData(strFile,start,length);
 					if(data==null)  return;
-				column3 = GetArrayData(data,478,4,true);
-				column4 = GetLimitData(_strStdFile,478,"TIA_5_CHA_PSELFEXT");
-					if(column4==null)  return;
-				ShortArrayMinus(column3, column4);
+				nValues = GetArrayData(data,478,4,true);
+				nLimits = GetLimitData(_strStdFile,478,"TIA_5_CHA_PSELFEXT");
+					if(nLimits==null)  return;
+				ShortArrayMinus(nValues, nLimits);
 
 				listRetSimple.Items.Add("PSELFEXT");
-				project = column3.Min() / 10.0F;
-				listRetSimple.Items[5].SubItems.Add(project.ToString());
-				if (project < 0)
+				nMinSpace = nValues.Min() / 10.0F;
+				listRetSimple.Items[5].SubItems.Add(nMinSpace.ToString());
+				if (nMinSpace < 0)
 				{
 					listRetSimple.Items[5].UseItemStyleForSubItems = false;
 					listRetSimple.Items[5].SubItems[1].ForeColor = Color.Red;
@@ -835,16 +835,16 @@ namespace toolbox
 				int start = 56;int length=2000;
 				byte[] data = GetDetailData(strFile,start,length);
 					if(data==null)  return;
-				short[] column3 = GetArrayData(data,250,4);
-				short[] column4 = GetLimitData(_strStdFile,250,"TIA_6_CHA_ATT");
-					if(column4==null)  return;
+				short[] nValues = GetArrayData(data,250,4);
+				short[] nLimits = GetLimitData(_strStdFile,250,"TIA_6_CHA_ATT");
+					if(nLimits==null)  return;
 				// Limit minus measured for insertion loss.
-				ShortArrayMinus(column4, column3);
+				ShortArrayMinus(nLimits, nValues);
 					
 				listRetSimple.Items.Add("Insertion Loss");
-				float project = column4.Min() / 10.0F;
-				listRetSimple.Items[0].SubItems.Add(project.ToString());
-				if (project < 0)
+				float nMinSpace = nLimits.Min() / 10.0F;
+				listRetSimple.Items[0].SubItems.Add(nMinSpace.ToString());
+				if (nMinSpace < 0)
 				{
 					listRetSimple.Items[0].UseItemStyleForSubItems = false;
 					listRetSimple.Items[0].SubItems[1].ForeColor = Color.Red;
@@ -853,16 +853,16 @@ namespace toolbox
 				start = start + length;length = 9336;
 				data = GetDetailData(strFile,start,length);
 					if(data==null)  return;
-				column3 = GetArrayData(data,778,6,true);
-				column4 = GetLimitData(_strStdFile,778,"TIA_6_CHA_NEXT");
-					if(column4==null)  return;
+				nValues = GetArrayData(data,778,6,true);
+				nLimits = GetLimitData(_strStdFile,778,"TIA_6_CHA_NEXT");
+					if(nLimits==null)  return;
 				// Measured minus limit for each Cat-6 test from here on.
-				ShortArrayMinus(column3, column4);
+				ShortArrayMinus(nValues, nLimits);
 
 				listRetSimple.Items.Add("NEXT");
-				project = column3.Min() / 10.0F;
-				listRetSimple.Items[1].SubItems.Add(project.ToString());
-				if (project < 0)
+				nMinSpace = nValues.Min() / 10.0F;
+				listRetSimple.Items[1].SubItems.Add(nMinSpace.ToString());
+				if (nMinSpace < 0)
 				{
 					listRetSimple.Items[1].UseItemStyleForSubItems = false;
 					listRetSimple.Items[1].SubItems[1].ForeColor = Color.Red;
@@ -872,15 +872,15 @@ namespace toolbox
 				start = start + length;length = 6224;
 				data = GetDetailData(strFile,start,length);
 					if(data==null)  return;
-				column3 = GetArrayData(data,778,4,true);
-				column4 = GetLimitData(_strStdFile,778,"TIA_6_CHA_PSNEXT");
-					if(column4==null)  return;
-				ShortArrayMinus(column3, column4);
+				nValues = GetArrayData(data,778,4,true);
+				nLimits = GetLimitData(_strStdFile,778,"TIA_6_CHA_PSNEXT");
+					if(nLimits==null)  return;
+				ShortArrayMinus(nValues, nLimits);
 
 				listRetSimple.Items.Add("PSNEXT");
-				project = column3.Min() / 10.0F;
-				listRetSimple.Items[2].SubItems.Add(project.ToString());
-				if (project < 0)
+				nMinSpace = nValues.Min() / 10.0F;
+				listRetSimple.Items[2].SubItems.Add(nMinSpace.ToString());
+				if (nMinSpace < 0)
 				{
 					listRetSimple.Items[2].UseItemStyleForSubItems = false;
 					listRetSimple.Items[2].SubItems[1].ForeColor = Color.Red;
@@ -891,15 +891,15 @@ namespace toolbox
 				start = start + length;length = 6224;
 				data = GetDetailData(strFile,start,length);
 					if(data==null)  return;
-				column3 = GetArrayData(data,778,4,true);
-				column4 = GetLimitData(_strStdFile,778,"TIA_6_CHA_ECHO");
-					if(column4==null)  return;
-				ShortArrayMinus(column3, column4);
+				nValues = GetArrayData(data,778,4,true);
+				nLimits = GetLimitData(_strStdFile,778,"TIA_6_CHA_ECHO");
+					if(nLimits==null)  return;
+				ShortArrayMinus(nValues, nLimits);
 					
 				listRetSimple.Items.Add("Retrun Loss");
-				project = column3.Min() / 10.0F;
-				listRetSimple.Items[3].SubItems.Add(project.ToString());
-				if (project < 0)
+				nMinSpace = nValues.Min() / 10.0F;
+				listRetSimple.Items[3].SubItems.Add(nMinSpace.ToString());
+				if (nMinSpace < 0)
 				{
 					listRetSimple.Items[3].UseItemStyleForSubItems = false;
 					listRetSimple.Items[3].SubItems[1].ForeColor = Color.Red;
@@ -909,15 +909,15 @@ namespace toolbox
 				start = start + length;length = 18672;
 				data = GetDetailData(strFile,start,length);
 					if(data==null)  return;
-				column3 = GetArrayData(data,778,4,true);
-				column4 = GetLimitData(_strStdFile,778,"TIA_6_CHA_ELFEXT");
-					if(column4==null)  return;
-				ShortArrayMinus(column3, column4);
+				nValues = GetArrayData(data,778,4,true);
+				nLimits = GetLimitData(_strStdFile,778,"TIA_6_CHA_ELFEXT");
+					if(nLimits==null)  return;
+				ShortArrayMinus(nValues, nLimits);
 					
 				listRetSimple.Items.Add("ELFEXT");
-				project = column3.Min() / 10.0F;
-				listRetSimple.Items[4].SubItems.Add(project.ToString());
-				if (project < 0)
+				nMinSpace = nValues.Min() / 10.0F;
+				listRetSimple.Items[4].SubItems.Add(nMinSpace.ToString());
+				if (nMinSpace < 0)
 				{
 					listRetSimple.Items[4].UseItemStyleForSubItems = false;
 					listRetSimple.Items[4].SubItems[1].ForeColor = Color.Red;
@@ -926,16 +926,16 @@ namespace toolbox
 				start = start + length;length = 6224;
 				data = GetDetailData(strFile,start,length);
 					if(data==null)  return;
-				column3 = GetArrayData(data,778,4,true);
-				column4 = GetLimitData(_strStdFile,778,"TIA_6_CHA_PSELFEXT");
-					if(column4==null)  return;
-				ShortArrayMinus(column3, column4);
+				nValues = GetArrayData(data,778,4,true);
+				nLimits = GetLimitData(_strStdFile,778,"TIA_6_CHA_PSELFEXT");
+					if(nLimits==null)  return;
+				ShortArrayMinus(nValues, nLimits);
 
 				listRetSimple.Items.Add("PSELFEXT");
-				project = column3.Min() / 10.0F;
+				nMinSpace = nValues.Min() / 10.0F;
 				// The six Cat-6 rows use indices 0 to 5 in the order added.
-				listRetSimple.Items[5].SubItems.Add(project.ToString());
-				if (project < 0)
+				listRetSimple.Items[5].SubItems.Add(nMinSpace.ToString());
+				if (nMinSpace < 0)
 				{
 					listRetSimple.Items[5].UseItemStyleForSubItems = false;
 					listRetSimple.Items[5].SubItems[1].ForeColor = Color.Red;
