@@ -385,22 +385,22 @@ namespace toolbox
                             // Five rows are one limit row plus four pairs. This matches the four
                             // items InitTestItem lists for insertion loss, where list item k is
                             // row k + 1.
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
                             // A new array replaces the previous measurement. _datTmp stays empty
                             // until the copy at the end of the method.
-                            _datTest = new float[nGap][];
+                            _datTest = new float[nTotal][];
                             // Here the ATT array replaces the NEXT array set above. It must stay
                             // after that call.
                             this.chartView.SetFreqArray(XFTPToolBox.GetFreq(_fileStd, "ISO_C_ATT_FREQ"));
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
                             // On pass 0 the limit curve is read. Every later pass reads one pair
                             // block and then moves the offset forward by one block.
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 // Row 0 skips the file read, so the offset still points at the
                                 // first pair when i is 1.
@@ -456,15 +456,15 @@ namespace toolbox
                             int nLen = nLimitLen * 2;
                             // Seven rows are one limit row plus six pair combinations, matching
                             // the six NEXT items in InitTestItem.
-                            int nGap = 7;
+                            int nTotal = 7;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -503,15 +503,15 @@ namespace toolbox
                             // pairs starting at 1396, which end at 1396 + 808 = 2204.
                             int nLimitLen = 101;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -554,18 +554,18 @@ namespace toolbox
                             // and reading four pairs ends at 56 + 800 = 856, where NEXT starts.
                             int nLimitLen = 100;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
+                            _datTest = new float[nTotal][];
                             // The ATT array replaces the NEXT array. This must stay after the call
                             // above the if.
                             this.chartView.SetFreqArray(XFTPToolBox.GetFreq(_fileStd, "ISO_D_ATT_FREQ"));
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -600,15 +600,15 @@ namespace toolbox
                             int nLimitLen = 478;
                             int nLen = nLimitLen * 2;
                             // One limit row plus six pair combinations.
-                            int nGap = 7;
+                            int nTotal = 7;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -645,15 +645,15 @@ namespace toolbox
                             // One limit row plus four pairs, matching the four-item list that
                             // InitTestItem builds for any measurement other than NEXT, ACR and
                             // ELFEXT.
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -687,15 +687,15 @@ namespace toolbox
                             // at 14240, where ELFEXT starts.
                             int nLimitLen = 478;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -732,15 +732,15 @@ namespace toolbox
                             // Thirteen rows are one limit row plus twelve pair combinations. Each
                             // ordered pair appears in both directions, as the twelve ELFEXT items
                             // in InitTestItem do.
-                            int nGap = 13;
+                            int nTotal = 13;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -774,15 +774,15 @@ namespace toolbox
                             // = 29536, where ACR starts.
                             int nLimitLen = 478;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -818,15 +818,15 @@ namespace toolbox
                             int nLen = nLimitLen * 2;
                             // ACR shares the six-item NEXT list in InitTestItem, so it also has
                             // one limit row plus six rows.
-                            int nGap = 7;
+                            int nTotal = 7;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -860,15 +860,15 @@ namespace toolbox
                             // 39096.
                             int nLimitLen = 478;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -911,15 +911,15 @@ namespace toolbox
                             // and reading four pairs ends at 2056, where NEXT starts.
                             int nLimitLen = 250;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -953,15 +953,15 @@ namespace toolbox
                             // 2056 end at 2056 + 9336 = 11392, where PSNEXT starts.
                             int nLimitLen = 778;
                             int nLen = nLimitLen * 2;
-                            int nGap = 7;
+                            int nTotal = 7;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -995,15 +995,15 @@ namespace toolbox
                             // 11392 + 6224 = 17616, where Return Loss starts.
                             int nLimitLen = 778;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -1037,15 +1037,15 @@ namespace toolbox
                             // where ELFEXT starts.
                             int nLimitLen = 778;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -1081,15 +1081,15 @@ namespace toolbox
                             int nLen = nLimitLen * 2;
                             // One limit row plus twelve pair combinations, matching the twelve
                             // ELFEXT list items.
-                            int nGap = 13;
+                            int nTotal = 13;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -1123,15 +1123,15 @@ namespace toolbox
                             // ACR starts.
                             int nLimitLen = 778;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -1165,15 +1165,15 @@ namespace toolbox
                             // 58072, where PSACR starts.
                             int nLimitLen = 778;
                             int nLen = nLimitLen * 2;
-                            int nGap = 7;
+                            int nTotal = 7;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -1207,15 +1207,15 @@ namespace toolbox
                             // 64296.
                             int nLimitLen = 778;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -1263,15 +1263,15 @@ namespace toolbox
                             // This is the same 16-point block from 56 to 184 as the channel case.
                             int nLimitLen = 16;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -1307,15 +1307,15 @@ namespace toolbox
                             // from 184 to 1396.
                             int nLimitLen = 101;
                             int nLen = nLimitLen * 2;
-                            int nGap = 7;
+                            int nTotal = 7;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -1350,15 +1350,15 @@ namespace toolbox
                             // blocks from 1396.
                             int nLimitLen = 101;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -1400,15 +1400,15 @@ namespace toolbox
                             // 100 points in four pairs, from 56 to 856.
                             int nLimitLen = 100;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -1441,15 +1441,15 @@ namespace toolbox
                             // 478 points in six combinations, from 856 to 6592.
                             int nLimitLen = 478;
                             int nLen = nLimitLen * 2;
-                            int nGap = 7;
+                            int nTotal = 7;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -1482,15 +1482,15 @@ namespace toolbox
                             // Four blocks from 6592 to 10416.
                             int nLimitLen = 478;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -1523,15 +1523,15 @@ namespace toolbox
                             // Four blocks from 10416 to 14240.
                             int nLimitLen = 478;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -1564,15 +1564,15 @@ namespace toolbox
                             // Twelve blocks from 14240 to 25712.
                             int nLimitLen = 478;
                             int nLen = nLimitLen * 2;
-                            int nGap = 13;
+                            int nTotal = 13;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -1605,15 +1605,15 @@ namespace toolbox
                             // Four blocks from 25712 to 29536.
                             int nLimitLen = 478;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -1646,15 +1646,15 @@ namespace toolbox
                             // Six blocks from 29536 to 35272.
                             int nLimitLen = 478;
                             int nLen = nLimitLen * 2;
-                            int nGap = 7;
+                            int nTotal = 7;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -1687,15 +1687,15 @@ namespace toolbox
                             // Four blocks starting at 35272.
                             int nLimitLen = 478;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -1737,15 +1737,15 @@ namespace toolbox
                             // 250 points in four pairs, from 56 to 2056.
                             int nLimitLen = 250;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -1778,15 +1778,15 @@ namespace toolbox
                             // 778 points in six combinations, from 2056 to 11392.
                             int nLimitLen = 778;
                             int nLen = nLimitLen * 2;
-                            int nGap = 7;
+                            int nTotal = 7;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -1819,15 +1819,15 @@ namespace toolbox
                             // Four blocks from 11392 to 17616.
                             int nLimitLen = 778;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -1860,15 +1860,15 @@ namespace toolbox
                             // Four blocks from 17616 to 23840.
                             int nLimitLen = 778;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -1901,15 +1901,15 @@ namespace toolbox
                             // Twelve blocks from 23840 to 42512.
                             int nLimitLen = 778;
                             int nLen = nLimitLen * 2;
-                            int nGap = 13;
+                            int nTotal = 13;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -1942,15 +1942,15 @@ namespace toolbox
                             // Four blocks from 42512 to 48736.
                             int nLimitLen = 778;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -1983,15 +1983,15 @@ namespace toolbox
                             // Six blocks from 48736 to 58072.
                             int nLimitLen = 778;
                             int nLen = nLimitLen * 2;
-                            int nGap = 7;
+                            int nTotal = 7;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -2024,15 +2024,15 @@ namespace toolbox
                             // Four blocks starting at 58072.
                             int nLimitLen = 778;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -2085,15 +2085,15 @@ namespace toolbox
                             // class C branches.
                             int nLimitLen = 16;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -2128,15 +2128,15 @@ namespace toolbox
                             // 101 points in six combinations, from 184 to 1396.
                             int nLimitLen = 101;
                             int nLen = nLimitLen * 2;
-                            int nGap = 7;
+                            int nTotal = 7;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -2178,15 +2178,15 @@ namespace toolbox
                             // 100 points in four pairs, from 56 to 856.
                             int nLimitLen = 100;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -2219,15 +2219,15 @@ namespace toolbox
                             // 478 points in six combinations, from 856 to 6592.
                             int nLimitLen = 478;
                             int nLen = nLimitLen * 2;
-                            int nGap = 7;
+                            int nTotal = 7;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -2260,15 +2260,15 @@ namespace toolbox
                             // Four blocks from 6592 to 10416.
                             int nLimitLen = 478;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -2301,15 +2301,15 @@ namespace toolbox
                             // Four blocks from 10416 to 14240.
                             int nLimitLen = 478;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -2342,15 +2342,15 @@ namespace toolbox
                             // Twelve blocks from 14240 to 25712.
                             int nLimitLen = 478;
                             int nLen = nLimitLen * 2;
-                            int nGap = 13;
+                            int nTotal = 13;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -2383,15 +2383,15 @@ namespace toolbox
                             // Four blocks from 25712 to 29536.
                             int nLimitLen = 478;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -2433,15 +2433,15 @@ namespace toolbox
                             // 250 points in four pairs, from 56 to 2056.
                             int nLimitLen = 250;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -2474,15 +2474,15 @@ namespace toolbox
                             // 778 points in six combinations, from 2056 to 11392.
                             int nLimitLen = 778;
                             int nLen = nLimitLen * 2;
-                            int nGap = 7;
+                            int nTotal = 7;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -2515,15 +2515,15 @@ namespace toolbox
                             // Four blocks from 11392 to 17616.
                             int nLimitLen = 778;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -2556,15 +2556,15 @@ namespace toolbox
                             // Four blocks from 17616 to 23840.
                             int nLimitLen = 778;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -2597,15 +2597,15 @@ namespace toolbox
                             // Twelve blocks from 23840 to 42512.
                             int nLimitLen = 778;
                             int nLen = nLimitLen * 2;
-                            int nGap = 13;
+                            int nTotal = 13;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -2638,15 +2638,15 @@ namespace toolbox
                             // Four blocks from 42512 to 48736.
                             int nLimitLen = 778;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -2692,15 +2692,15 @@ namespace toolbox
                             // 16 points in four pairs, from 56 to 184.
                             int nLimitLen = 16;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -2733,15 +2733,15 @@ namespace toolbox
                             // 101 points in six combinations, from 184 to 1396.
                             int nLimitLen = 101;
                             int nLen = nLimitLen * 2;
-                            int nGap = 7;
+                            int nTotal = 7;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -2783,15 +2783,15 @@ namespace toolbox
                             // 100 points in four pairs, from 56 to 856.
                             int nLimitLen = 100;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -2824,15 +2824,15 @@ namespace toolbox
                             // 478 points in six combinations, from 856 to 6592.
                             int nLimitLen = 478;
                             int nLen = nLimitLen * 2;
-                            int nGap = 7;
+                            int nTotal = 7;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -2865,15 +2865,15 @@ namespace toolbox
                             // Four blocks from 6592 to 10416.
                             int nLimitLen = 478;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -2906,15 +2906,15 @@ namespace toolbox
                             // Four blocks from 10416 to 14240.
                             int nLimitLen = 478;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -2947,15 +2947,15 @@ namespace toolbox
                             // Twelve blocks from 14240 to 25712.
                             int nLimitLen = 478;
                             int nLen = nLimitLen * 2;
-                            int nGap = 13;
+                            int nTotal = 13;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -2988,15 +2988,15 @@ namespace toolbox
                             // Four blocks from 25712 to 29536.
                             int nLimitLen = 478;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -3038,15 +3038,15 @@ namespace toolbox
                             // 250 points in four pairs, from 56 to 2056.
                             int nLimitLen = 250;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -3079,15 +3079,15 @@ namespace toolbox
                             // 778 points in six combinations, from 2056 to 11392.
                             int nLimitLen = 778;
                             int nLen = nLimitLen * 2;
-                            int nGap = 7;
+                            int nTotal = 7;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -3120,15 +3120,15 @@ namespace toolbox
                             // Four blocks from 11392 to 17616.
                             int nLimitLen = 778;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -3161,15 +3161,15 @@ namespace toolbox
                             // Four blocks from 17616 to 23840.
                             int nLimitLen = 778;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -3202,15 +3202,15 @@ namespace toolbox
                             // Twelve blocks from 23840 to 42512.
                             int nLimitLen = 778;
                             int nLen = nLimitLen * 2;
-                            int nGap = 13;
+                            int nTotal = 13;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
@@ -3243,15 +3243,15 @@ namespace toolbox
                             // Four blocks from 42512 to 48736.
                             int nLimitLen = 778;
                             int nLen = nLimitLen * 2;
-                            int nGap = 5;
+                            int nTotal = 5;
                             short[] vTmp = new short[nLimitLen];
                             byte[] vByte;
-                            _datTest = new float[nGap][];
-                            for (int i = 0; i < nGap; i++)
+                            _datTest = new float[nTotal][];
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 _datTest[i] = new float[nLimitLen];
                             }
-                            for (int i = 0; i < nGap; i++)
+                            for (int i = 0; i < nTotal; i++)
                             {
                                 if (i != 0)
                                 {
