@@ -122,12 +122,12 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    // The 1.0f makes the divisor a float. temp[i] / 10 on its own
+                                    // The divisor is a float: temp[i] / 10 on its own
                                     // would be integer division and drop the tenths. Stored values
                                     // are tenths of a dB, so 235 becomes 23.5 and -15 becomes
                                     // -1.5. This holds for the limit row and the measured rows
                                     // alike.
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -170,7 +170,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -211,7 +211,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -258,7 +258,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -297,7 +297,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -335,7 +335,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -374,7 +374,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -414,7 +414,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -452,7 +452,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -491,7 +491,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -530,7 +530,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -577,7 +577,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -616,7 +616,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -654,7 +654,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -693,7 +693,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -732,7 +732,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -770,7 +770,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -808,7 +808,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -847,7 +847,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -900,7 +900,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -939,7 +939,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -978,7 +978,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -1024,7 +1024,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -1062,7 +1062,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -1100,7 +1100,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -1139,7 +1139,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -1177,7 +1177,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -1215,7 +1215,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -1253,7 +1253,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -1291,7 +1291,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -1337,7 +1337,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -1375,7 +1375,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -1413,7 +1413,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -1452,7 +1452,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -1490,7 +1490,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -1528,7 +1528,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -1566,7 +1566,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -1604,7 +1604,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -1661,7 +1661,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -1700,7 +1700,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -1747,7 +1747,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -1785,7 +1785,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -1823,7 +1823,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -1861,7 +1861,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -1899,7 +1899,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -1937,7 +1937,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -1984,7 +1984,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -2022,7 +2022,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -2060,7 +2060,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -2098,7 +2098,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -2136,7 +2136,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -2174,7 +2174,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -2225,7 +2225,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -2264,7 +2264,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -2309,7 +2309,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -2347,7 +2347,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -2385,7 +2385,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -2423,7 +2423,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -2461,7 +2461,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -2499,7 +2499,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -2545,7 +2545,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -2583,7 +2583,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -2621,7 +2621,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -2659,7 +2659,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -2697,7 +2697,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
@@ -2735,7 +2735,7 @@ namespace toolbox
                                 }
                                 for (int i = 0; i < iCount; i++)
                                 {
-                                    _datTest[k][i] = temp[i] / (10 * 1.0f);
+                                    _datTest[k][i] = temp[i] / 10.0f;
                                 }
                             }
                         }
