@@ -11,28 +11,25 @@ namespace toolbox
     {
         private void PrintChartView(PrintPageEventArgs e)
         {
-            float f1, f2, f3, f4, f5, f6;
+            float fLeft, fHeight16, fChartWidth, fNameHeight, fChartHeight, fTop;
             string strFile;
             int nLoop;
             Rectangle margin = e.MarginBounds;
 
-            f1 = (float)margin.Left;
-            f4 = e.Graphics.MeasureString("2", new Font("Arial", 10)).Height * 2;//item name height
-            f2 = e.Graphics.MeasureString("2", new Font("Arial", 16)).Height * 1;
+            fLeft = margin.Left;
+            fNameHeight = e.Graphics.MeasureString("2", new Font("Arial", 10)).Height * 2;//item name height
+            fHeight16 = e.Graphics.MeasureString("2", new Font("Arial", 16)).Height;
 
-            margin = e.MarginBounds;
             // This is whole-number division before the float store: a width of 627 gives 313.
-            f3 = margin.Width / 2;
+            fChartWidth = margin.Width / 2;
 
-            margin = e.MarginBounds;
             // Each chart row is one sixth of the margin height less two title lines. A height of
-            // 969 with f2 = 25 gives 153.
-            f5 = (margin.Height - f2 * 2) / 6;
+            // 969 with fHeight16 = 25 gives 153.
+            fChartHeight = (margin.Height - fHeight16 * 2) / 6;
 
-            margin = e.MarginBounds;
             // Charts start a name height plus two chart rows below the top, which leaves room for
             // the head, test info and summary box.
-            f6 = margin.Top + f4 + 2 * f5;
+            fTop = margin.Top + fNameHeight + 2 * fChartHeight;
 
             nLoop = 0;
             strFile = (string)listRet.SelectedItems[0].Tag;
@@ -42,19 +39,18 @@ namespace toolbox
                 // Charts alternate between the left and right column.
                 if (nLoop % 2 == 0)
                 {
-                    margin = e.MarginBounds;
-                    f1 = margin.Left;
+                    fLeft = margin.Left;
                 }
                 else
                 {
                     // The right column starts at the page centre, not the margin centre, and is
                     // rounded down to a whole unit.
-                    f1 = e.PageBounds.Right / 2;
+                    fLeft = e.PageBounds.Right / 2;
                 }
-                if (PrintChartViewByType(e.Graphics, strFile, listRet.SelectedItems[0].SubItems[3].Text, strItem, f1, f6, f3, f5))
+                if (PrintChartViewByType(e.Graphics, strFile, listRet.SelectedItems[0].SubItems[3].Text, strItem, fLeft, fTop, fChartWidth, fChartHeight))
                 {
                     // The item name is printed only when its chart was drawn.
-                    e.Graphics.DrawString(strItem, this.Font, new SolidBrush(Color.Black), f1 + f4, f6 + f4 / 3);
+                    e.Graphics.DrawString(strItem, this.Font, new SolidBrush(Color.Black), fLeft + fNameHeight, fTop + fNameHeight / 3);
                 }
 
                 nLoop++;
@@ -63,7 +59,7 @@ namespace toolbox
                 // With an odd item count the last row holds one.
                 if (nLoop % 2 == 0)
                 {
-                    f6 += f5;
+                    fTop += fChartHeight;
                 }
             }
         }
@@ -162,7 +158,6 @@ namespace toolbox
 
         private void toolStripAbout_Click(object sender, EventArgs e)
         {
-            PrintProcessDlg ppd = new PrintProcessDlg();
             aboutHelp_Click(sender, e);
         }
 
@@ -173,9 +168,7 @@ namespace toolbox
             {
                 return;
             }
-            String strCompleteTag = "";
-
-            strCompleteTag = hitTestInfo.Item.SubItems[1].Text;
+            string strCompleteTag = hitTestInfo.Item.SubItems[1].Text;
 
             // Rows whose result column equals UNF open no view.
             if (Resources.UNF == hitTestInfo.Item.SubItems[3].Text)
@@ -249,14 +242,14 @@ namespace toolbox
 
         private void PrintPageNum(PrintPageEventArgs e)
         {
-            float f1, f2, f3, f4;
-            f1 = e.Graphics.MeasureString(_nPageNumber.ToString(), this.Font).Width;
-            f2 = e.Graphics.MeasureString(_nPageNumber.ToString(), this.Font).Height;
+            float fWidth, fHeight, fLeft, fTop;
+            fWidth = e.Graphics.MeasureString(_nPageNumber.ToString(), this.Font).Width;
+            fHeight = e.Graphics.MeasureString(_nPageNumber.ToString(), this.Font).Height;
             // The page number is centred between the side margins and sits on the bottom margin.
-            f3 = e.MarginBounds.X + (e.MarginBounds.Width - f1)/2;
-            f4 = e.MarginBounds.Bottom - f2;
+            fLeft = e.MarginBounds.X + (e.MarginBounds.Width - fWidth)/2;
+            fTop = e.MarginBounds.Bottom - fHeight;
 
-            e.Graphics.DrawString(_nPageNumber.ToString(), this.Font, new SolidBrush(Color.Black), f3, f4);
+            e.Graphics.DrawString(_nPageNumber.ToString(), this.Font, new SolidBrush(Color.Black), fLeft, fTop);
         }
         private void UpdateSimpleTestResult(int nIndex)
         {
@@ -354,17 +347,17 @@ namespace toolbox
         }
         private void PrintSummary(PrintPageEventArgs e, int nIndex)
         {
-            float f1, f2, f3, f4, f5, f6;
+            float fLeft, fHeight16, fTop, fHeight, fRectWidth, fRectHeight;
             Font font;
             SolidBrush br;
             int count, k;
-            f2 = e.Graphics.MeasureString("2", new Font("Arial", 16)).Height;
-            f4 = e.Graphics.MeasureString("2", new Font("Arial", 8)).Height;
+            fHeight16 = e.Graphics.MeasureString("2", new Font("Arial", 16)).Height;
+            fHeight = e.Graphics.MeasureString("2", new Font("Arial", 8)).Height;
 
-            f1 = e.PageBounds.Right / 2;
-            f3 = e.MarginBounds.Top + f2;
-            f5 = e.MarginBounds.Width / 2 - f4;
-            f6 = (e.MarginBounds.Height - f2 * 2) / 6;
+            fLeft = e.PageBounds.Right / 2;
+            fTop = e.MarginBounds.Top + fHeight16;
+            fRectWidth = e.MarginBounds.Width / 2 - fHeight;
+            fRectHeight = (e.MarginBounds.Height - fHeight16 * 2) / 6;
 
             font = new Font("Arial", 8);           
             br = new SolidBrush(Color.Black);
@@ -372,44 +365,34 @@ namespace toolbox
             count = listRet.Columns.Count;
             // The summary box starts at the page centre, one title line below the top, and is one
             // chart row high.
-            e.Graphics.DrawRectangle(new Pen(Color.Black), f1, f3, f5, f6);
-            f1 += f4 / 2;
-            f3 += f4 / 2;
+            e.Graphics.DrawRectangle(new Pen(Color.Black), fLeft, fTop, fRectWidth, fRectHeight);
+            fLeft += fHeight / 2;
+            fTop += fHeight / 2;
             for (k = 1; k < count - 1; k++)//第一列序号，最后一列忽略，只打印show的内容
             {
-                e.Graphics.DrawString(listRet.Columns[k].Text + ":", font, br, f1, f3);
-                if (k == 1)
-                {
-                    // Values are placed five title heights to the right of their label.
-                    e.Graphics.DrawString(listRet.Items[nIndex].SubItems[k].Text, font, br, f1 + f2*5, f3);
-                }
-                else
-                {
-                    e.Graphics.DrawString(listRet.Items[nIndex].SubItems[k].Text, font, br, f1 + f2 * 5, f3);
-                }
+                e.Graphics.DrawString(listRet.Columns[k].Text + ":", font, br, fLeft, fTop);
+                // Values are placed five title heights to the right of their label.
+                e.Graphics.DrawString(listRet.Items[nIndex].SubItems[k].Text, font, br, fLeft + fHeight16 * 5, fTop);
                 // Each column takes one Arial 8 line.
-                f3 += f4;
+                fTop += fHeight;
             }
         }
         private void PrintChartView(PrintPageEventArgs e, int nLoop)
         {
-            float f1, f2, f3, f4, f5, f6;
+            float fLeft, fHeight16, fChartWidth, fNameHeight, fChartHeight, fTop;
             string strFile;
 
             Rectangle margin = e.MarginBounds;
 
-            f1 = (float)margin.Left;
-            f4 = e.Graphics.MeasureString("2", new Font("Arial", 10)).Height * 2;//item name height
-            f2 = e.Graphics.MeasureString("2", new Font("Arial", 16)).Height * 1;
+            fLeft = margin.Left;
+            fNameHeight = e.Graphics.MeasureString("2", new Font("Arial", 10)).Height * 2;//item name height
+            fHeight16 = e.Graphics.MeasureString("2", new Font("Arial", 16)).Height;
 
-            margin = e.MarginBounds;
-            f3 = margin.Width / 2;
+            fChartWidth = margin.Width / 2;
 
-            margin = e.MarginBounds;
-            f5 = (margin.Height - f2 * 2) / 6;
+            fChartHeight = (margin.Height - fHeight16 * 2) / 6;
 
-            margin = e.MarginBounds;
-            f6 = margin.Top + f4 + 2 * f5;
+            fTop = margin.Top + fNameHeight + 2 * fChartHeight;
             int k = 0;
             strFile = (string)listRet.Items[nLoop].Tag;
            
@@ -418,23 +401,22 @@ namespace toolbox
             {
                 if (k % 2 == 0)
                 {
-                    margin = e.MarginBounds;
-                    f1 = margin.Left;
+                    fLeft = margin.Left;
                 }
                 else
                 {
-                    f1 = e.PageBounds.Right/2;
+                    fLeft = e.PageBounds.Right/2;
                 }
-                if (PrintChartViewByType(e.Graphics, strFile, listRet.Items[nLoop].SubItems[3].Text, strItem, f1, f6, f3, f5))
+                if (PrintChartViewByType(e.Graphics, strFile, listRet.Items[nLoop].SubItems[3].Text, strItem, fLeft, fTop, fChartWidth, fChartHeight))
                 {
-                    e.Graphics.DrawString(strItem, this.Font, new SolidBrush(Color.Black), f1 + f4, f6 + f4 / 3);
+                    e.Graphics.DrawString(strItem, this.Font, new SolidBrush(Color.Black), fLeft + fNameHeight, fTop + fNameHeight / 3);
                 }
 
                 k++;
 
                 if (k % 2 == 0)
                 {
-                    f6 += f5;                  
+                    fTop += fChartHeight;                  
                 }
             }
         }
@@ -442,9 +424,9 @@ namespace toolbox
         {
             Graphics g = e.Graphics;
 
-            float f1, f2, f3, f4, spaceH, spaceV;
+            float fLeft, fHeight16, fMapTop, fNameHeight, spaceH, spaceV;
             int k;
-            byte[] arrTmp, arrPair;
+            byte[] arrMap, arrPair;
             float x, y, dValueX, dValueY;
             SolidBrush brush;
             SizeF sizeF;
@@ -453,31 +435,29 @@ namespace toolbox
             Color[] arrColor;
             Pen pen;
             sizeF = e.Graphics.MeasureString("2", new Font("Arial", 10));
-            f4 = sizeF.Height * 2;//item name height
+            fNameHeight = sizeF.Height * 2;//item name height
             sizeF = e.Graphics.MeasureString("2", new Font("Arial", 16));
-            f2 = sizeF.Height * 1;
+            fHeight16 = sizeF.Height;
             sizeF = g.MeasureString("8", this.Font);
             spaceH = sizeF.Width * 2;
             spaceV = g.MeasureString("8", this.Font).Height / 2;
 
             Rectangle margin = e.MarginBounds;
-            f1 = margin.Left;
+            fLeft = margin.Left;
 
-            margin = e.MarginBounds;
             // The map starts one chart row plus 1.3 name heights below the top. That places it in
             // the left half, level with the summary box and above the first chart row.
-            f3 = margin.Top + f4 + (margin.Height - f2 * 2) / 6 + 1.3f * f4;
+            fMapTop = margin.Top + fNameHeight + (margin.Height - fHeight16 * 2) / 6 + 1.3f * fNameHeight;
             k = 0;
             
-            arrTmp = GetDetailData((string)listRet.Items[nLoop].Tag, 16, 8);
-            if (null == arrTmp)
+            arrMap = GetDetailData((string)listRet.Items[nLoop].Tag, 16, 8);
+            if (null == arrMap)
             {
                 return;
             }
-            y = f3;
-            x = f1;
+            y = fMapTop;
+            x = fLeft;
 
-            margin = e.MarginBounds;
             dValueX = margin.Width/2 - 2 * spaceH;
 
             // This is whole-number division: a margin height of 969 gives a row step of 14, not
@@ -487,7 +467,7 @@ namespace toolbox
 
             if (strFile.Contains("Cat") || strFile.Contains("Class"))
             {
-                // This is the row order of the wire map. Bytes of arrTmp are read in this order,
+                // This is the row order of the wire map. Bytes of arrMap are read in this order,
                 // one per row.
                 arrPair = new byte[] { 1, 2, 3, 6, 4, 5, 7, 8 };
             }
@@ -501,7 +481,7 @@ namespace toolbox
             }
             arrColor = new Color[] { Color.Orange, Color.Green, Color.Blue, Color.Brown };
             brush = new SolidBrush(Color.Black);
-            foreach (byte bytTmp in arrTmp)
+            foreach (byte bytWire in arrMap)
             {
                 if (strFile.Contains("Cat") || strFile.Contains("Class"))//UTP & ScTP
                 {
@@ -519,7 +499,7 @@ namespace toolbox
                 }
                 // A 0 byte prints the pin labels with no line. Row and k still advance, so the
                 // later bytes stay on their own rows.
-                if (bytTmp == 0)
+                if (bytWire == 0)
                 {
                     if (k < arrPair.Count())
                     {
@@ -534,31 +514,31 @@ namespace toolbox
 
                     continue;
                 }
-                else if (bytTmp == 9)
+                else if (bytWire == 9)
                 {
                     //WireMapResults
-                    PointF pIs = new PointF(x, y);
+                    PointF p = new PointF(x, y);
                     // A 9 byte marks the left pin with "-Z" and draws no line.
-                    g.DrawString(arrPair[k] + "    -Z", font, brush, pIs);
+                    g.DrawString(arrPair[k] + "    -Z", font, brush, p);
 
-                    pIs = new PointF(x + dValueX, y);
-                    g.DrawString(arrPair[k] + "", font, brush, pIs);
+                    p = new PointF(x + dValueX, y);
+                    g.DrawString(arrPair[k] + "", font, brush, p);
 
                     k++;
                     y += dValueY;
 
                     continue;
                 }
-                else if (bytTmp < 9)
+                else if (bytWire < 9)
                 {
                     //WireMapResults
 
                     PointF p = new PointF(x, y);
 
                     g.DrawString(arrPair[k] + "", font, brush, p);
-                    // The right end lands on the row named by the byte: 1 is the first row at f3,
-                    // 3 is two rows lower. A crossed wire therefore shows as a slanted line.
-                    g.DrawLine(pen, x + spaceH, y + spaceV, x + dValueX - spaceH, f3 + spaceV + (bytTmp - 1) * dValueY);
+                    // The right end lands on the row named by the byte: 1 is the first row at
+                    // fMapTop, 3 is two rows lower. A crossed wire therefore shows as a slanted line.
+                    g.DrawLine(pen, x + spaceH, y + spaceV, x + dValueX - spaceH, fMapTop + spaceV + (bytWire - 1) * dValueY);
                     p = new PointF(x + dValueX, y);
                     g.DrawString(arrPair[k] + "", font, brush, p);
                     y += dValueY;
@@ -571,23 +551,23 @@ namespace toolbox
                     // A byte above 9 holds a 1-based row number stored as a negative byte, and
                     // negating it recovers the number. For example, (byte)~254 is 1, plus 1 gives
                     // 2; 251 gives 5.
-                    int nConcatLoopCount = (byte)~bytTmp + 1;
+                    int nPeer = (byte)~bytWire + 1;
                     PointF p = new PointF(x, y);
                     // The bracket is drawn only from the later of the two linked rows, so a pair
                     // of rows gets one bracket. The earlier row prints its labels only.
-                    if (nConcatLoopCount < k + 1)
+                    if (nPeer < k + 1)
                     {
                         // The bracket's vertical stroke moves right by one seventh of the usable
                         // width for each row, so brackets from different rows do not overlap. With
                         // a usable width of 210, row 3 (k = 2) puts it at 90.
-                        float n = (k + 1) * (dValueX - spaceH * 4) / 7;
+                        float fX = (k + 1) * (dValueX - spaceH * 4) / 7;
 
                         g.DrawString(arrPair[k] + "", font, brush, p);
-                        g.DrawLine(pen, x + spaceH, y + spaceV, x + n, y + spaceV);
+                        g.DrawLine(pen, x + spaceH, y + spaceV, x + fX, y + spaceV);
                         // The vertical stroke ends on the linked row, measured from the map top
-                        // f3, not from the current row.
-                        g.DrawLine(pen, x + n, y + spaceV, x + n, f3 + spaceV + (nConcatLoopCount - 1) * dValueY);
-                        g.DrawLine(pen, x + n, f3 + spaceV + (nConcatLoopCount - 1) * dValueY, x + spaceH, f3 + spaceV + (nConcatLoopCount - 1) * dValueY);
+                        // fMapTop, not from the current row.
+                        g.DrawLine(pen, x + fX, y + spaceV, x + fX, fMapTop + spaceV + (nPeer - 1) * dValueY);
+                        g.DrawLine(pen, x + fX, fMapTop + spaceV + (nPeer - 1) * dValueY, x + spaceH, fMapTop + spaceV + (nPeer - 1) * dValueY);
 
                         p = new PointF(x + dValueX, y);
                         g.DrawString(arrPair[k] + "", font, brush, p);//右侧
