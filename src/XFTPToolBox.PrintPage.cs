@@ -27,7 +27,7 @@ namespace toolbox
             // Centres the title across the full page width rather than within the margins.
             float fWidthCenter = e.Graphics.MeasureString(strHead, new Font("Arial", 16)).Width;
             e.Graphics.DrawString(strHead, new Font("Arial", 16), new SolidBrush(Color.Black),
-                (float)(((float)e.PageBounds.Width - fWidthCenter) / (float)(2)), (float)e.MarginBounds.Top);
+                (e.PageBounds.Width - fWidthCenter) / 2, e.MarginBounds.Top);
         }
 
         private void PrintTestInfo(PrintPageEventArgs e)
@@ -36,15 +36,15 @@ namespace toolbox
             Font font;
 
             float fHeight = e.Graphics.MeasureString("2", new Font("Arial", 16)).Height;
-            left = (float)e.MarginBounds.Left;
-            top = (float)e.MarginBounds.Top + fHeight;
-            fRectWidth = (float)e.MarginBounds.Width -
+            left = e.MarginBounds.Left;
+            top = e.MarginBounds.Top + fHeight;
+            fRectWidth = e.MarginBounds.Width -
                 e.Graphics.MeasureString("2", new Font("Arial", 16)).Width;
-            fRectWidth = fRectWidth / (float)2;
+            fRectWidth = fRectWidth / 2;
 
             // Each box on the page is one sixth of the margin height, after the two title-height
             // lines are removed.
-            float fRectHeight = ((float)e.MarginBounds.Height - (float)2 * fHeight) / (float)6;
+            float fRectHeight = (e.MarginBounds.Height - 2 * fHeight) / 6;
             font = new Font("Arial", 8);
             fHeight = e.Graphics.MeasureString("2", font).Height;
             // The frame is taller than one box so that it holds 3 extra text lines. The 13 rows
@@ -115,35 +115,27 @@ namespace toolbox
         /// </summary>
         private void PrintSummary(PrintPageEventArgs e)
         {
-            float right, top, fHeight16, fHeight, fRectWidth, fRectHeight;
+            float left, top, fHeight16, fHeight, fRectWidth, fRectHeight;
             Font font;
             SolidBrush brush;
             fHeight16 = e.Graphics.MeasureString("2", new Font("Arial", 16)).Height;
             fHeight = e.Graphics.MeasureString("2", new Font("Arial", 8)).Height;
             // Integer division: the box starts at the page's horizontal middle, not the margin's.
-            right = e.PageBounds.Right / 2;
-            top = (float)e.MarginBounds.Top + fHeight16;
+            left = e.PageBounds.Right / 2;
+            top = e.MarginBounds.Top + fHeight16;
             fRectWidth = e.MarginBounds.Width / 2 - fHeight;
-            fRectHeight = ((float)e.MarginBounds.Height - (float)2 * fHeight16) / (float)6;
+            fRectHeight = (e.MarginBounds.Height - 2 * fHeight16) / 6;
             font = new Font("Arial", 8);
             brush = new SolidBrush(Color.Black);
             int iColumn = listRet.Columns.Count;
-            e.Graphics.DrawRectangle(new Pen(Color.Black), right, top, fRectWidth, fRectHeight);
-            right += fHeight / 2;
+            e.Graphics.DrawRectangle(new Pen(Color.Black), left, top, fRectWidth, fRectHeight);
+            left += fHeight / 2;
             top += fHeight / 2;
             for (int i = 1; i < iColumn - 1; i++)
             {
-                e.Graphics.DrawString((listRet.Columns[i].Text) + ":", font, brush, right, top);
-                if (i == 1)
-                {
-                    e.Graphics.DrawString(listRet.SelectedItems[0].SubItems[i].Text, 
-                        font, brush, (right + fHeight16 * 5), top);
-                }
-                else
-                {
-                    e.Graphics.DrawString(listRet.SelectedItems[0].SubItems[i].Text,
-                        font, brush, (right + fHeight16 * 5), top);
-                }
+                e.Graphics.DrawString((listRet.Columns[i].Text) + ":", font, brush, left, top);
+                e.Graphics.DrawString(listRet.SelectedItems[0].SubItems[i].Text,
+                    font, brush, (left + fHeight16 * 5), top);
                 top += fHeight;
             }
         }
@@ -157,13 +149,13 @@ namespace toolbox
         private void PrintWireMap(PrintPageEventArgs e, string strFile)
         {
             Graphics dc = e.Graphics;
-            float fHeight = e.Graphics.MeasureString("2", new Font("Arial", 10)).Height * 2;
-            float fHeight16 = e.Graphics.MeasureString("2", new Font("Arial", 16)).Height * 1;
-            float fWidth = e.MarginBounds.Left;
+            float fNameHeight = e.Graphics.MeasureString("2", new Font("Arial", 10)).Height * 2;
+            float fHeight16 = e.Graphics.MeasureString("2", new Font("Arial", 16)).Height;
+            float fLeft = e.MarginBounds.Left;
             // Starts below the title and below the info and summary boxes, which are each one
             // sixth of the margin height tall after the two title lines are taken off.
-            float fTop = e.MarginBounds.Top + fHeight + 
-                (e.MarginBounds.Height - fHeight16 * 2) / 6 + 1.3f * fHeight;
+            float fTop = e.MarginBounds.Top + fNameHeight + 
+                (e.MarginBounds.Height - fHeight16 * 2) / 6 + 1.3f * fNameHeight;
             int iIndex = 0;
             byte[] bMap;
 
@@ -171,7 +163,7 @@ namespace toolbox
             // of the pin numbers.
             float fWidth8 = dc.MeasureString("8", Font).Width * 2;
             float fHeight8 = dc.MeasureString("8", Font).Height / 2;
-            float fCenterLeft = fWidth, fCenterTop = fTop;
+            float fCenterLeft = fLeft, fCenterTop = fTop;
             float fCenterRight = e.MarginBounds.Width / 2 - fWidth8 * 2 ;
             // This uses integer division, so the row spacing is truncated to whole units.
             float fLineSpacing = e.MarginBounds.Height / 65;
@@ -184,27 +176,27 @@ namespace toolbox
             }
 
             float fTmpTop = fCenterTop, fTmpWidth = fCenterLeft;
-            byte[] bZ;
+            byte[] bPins;
             // The pin labels follow the print order of the rows. Cat/Class cables list the pins
             // pair by pair, RG/Banana cables have two conductors, and any other cable has six
             // pins.
             if (strFile.Contains("Cat") || strFile.Contains("Class"))
             {
-                bZ = new byte[]{ 1, 2, 3, 6, 4, 5, 7, 8};
+                bPins = new byte[]{ 1, 2, 3, 6, 4, 5, 7, 8};
             }
             else if (strFile.Contains("RG") || strFile.Contains("Banana"))
             {
-                bZ = new byte[] { 1, 2};
+                bPins = new byte[] { 1, 2};
             }
             else
             {
-                bZ = new byte[] { 1, 6, 2, 5, 3, 4 };
+                bPins = new byte[] { 1, 6, 2, 5, 3, 4 };
             }
 
             Color[] colors = new Color[]{
                 Color.Orange, Color.Green, Color.Blue, Color.Brown};
             SolidBrush brush = new SolidBrush(Color.Black);
-            foreach (byte bMc in bMap)
+            foreach (byte bWire in bMap)
             {
                 Pen pen = null;
                 if (strFile.Contains("Cat") || strFile.Contains("Class"))
@@ -224,70 +216,70 @@ namespace toolbox
                 {
                     pen = new Pen(Color.Brown);
                 }
-                if (bMc == (byte)0)
+                if (bWire == 0)
                 {
                     // Only the open-wire branch checks the label table length. The other branches
-                    // index bZ directly, so bMap must not have more entries than bZ.
-                    if(iIndex < bZ.Count())
+                    // index bPins directly, so bMap must not have more entries than bPins.
+                    if(iIndex < bPins.Count())
                     {
                         PointF tmpPoint = new PointF(fTmpWidth, fTmpTop);
-                        dc.DrawString(bZ[iIndex].ToString(), font, brush, tmpPoint);
+                        dc.DrawString(bPins[iIndex].ToString(), font, brush, tmpPoint);
                         tmpPoint = new PointF(fTmpWidth + fCenterRight, fTmpTop);
-                        dc.DrawString(bZ[iIndex].ToString(), font, brush, tmpPoint);
+                        dc.DrawString(bPins[iIndex].ToString(), font, brush, tmpPoint);
                     }
                     iIndex++;
                     fTmpTop += fLineSpacing;
                 }
-                else if (bMc == (byte)9)
+                else if (bWire == 9)
                 {
                     PointF tmpPoint = new PointF(fTmpWidth, fTmpTop);
-                    dc.DrawString(bZ[iIndex].ToString() + "    -Z", font, brush, tmpPoint);
+                    dc.DrawString(bPins[iIndex].ToString() + "    -Z", font, brush, tmpPoint);
                     tmpPoint = new PointF(fTmpWidth + fCenterRight, fTmpTop);
-                    dc.DrawString(bZ[iIndex].ToString(), font, brush, tmpPoint);
+                    dc.DrawString(bPins[iIndex].ToString(), font, brush, tmpPoint);
                     iIndex++;
                     fTmpTop += fLineSpacing;
                 }
-                else if (bMc < 9)
+                else if (bWire < 9)
                 {
                     PointF tmpPoint = new PointF(fTmpWidth, fTmpTop);
-                    dc.DrawString(bZ[iIndex].ToString(), font, brush, tmpPoint);
+                    dc.DrawString(bPins[iIndex].ToString(), font, brush, tmpPoint);
                     dc.DrawLine(pen, (fTmpWidth + fWidth8), fTmpTop + fHeight8,
-                       (fTmpWidth + fCenterRight - fWidth8), (float)(fCenterTop + fHeight8 + (bMc - 1) * fLineSpacing));
+                       (fTmpWidth + fCenterRight - fWidth8), (fCenterTop + fHeight8 + (bWire - 1) * fLineSpacing));
                     tmpPoint = new PointF(fTmpWidth + fCenterRight, fTmpTop);
-                    dc.DrawString(bZ[iIndex].ToString(), font, brush, tmpPoint);
+                    dc.DrawString(bPins[iIndex].ToString(), font, brush, tmpPoint);
                     fTmpTop += fLineSpacing;
                     iIndex++;
                 }
                 else
                 {
-                    // Two's complement of the byte gives the peer row, e.g. bMc 0xFE gives
+                    // Two's complement of the byte gives the peer row, e.g. bWire 0xFE gives
                     // (byte)~0xFE = 1, plus 1 = 2. A row is only drawn with a loop back to its
                     // peer when the peer comes earlier (iPeer <= iIndex). Otherwise only the pin
                     // numbers are printed, so each pair is drawn once.
-                    int iPeer = (byte)(~bMc) + 1;
+                    int iPeer = (byte)(~bWire) + 1;
                     PointF tmpPoint = new PointF(fTmpWidth, fTmpTop);
                     if (iPeer < iIndex + 1)
                     {
                         // Each looping row gets its own vertical offset, stepping in sevenths of
                         // the usable width. For example, with row index 2, fX is 3/7 of
                         // (fCenterRight - 4*fWidth8), so loops for different rows don't overlap.
-                        float fX = (float)(iIndex + 1) *
-                            (float)(fCenterRight - fWidth8 * 4) / (float)7;
-                        dc.DrawString(bZ[iIndex].ToString(), font, brush, tmpPoint);
+                        float fX = (iIndex + 1) *
+                            (fCenterRight - fWidth8 * 4) / 7;
+                        dc.DrawString(bPins[iIndex].ToString(), font, brush, tmpPoint);
                         dc.DrawLine(pen, (fTmpWidth + fWidth8), fTmpTop + fHeight8,
                             (fTmpWidth + fX), fTmpTop + fHeight8);
                         dc.DrawLine(pen, (fTmpWidth + fX), fTmpTop + fHeight8,
-                            (fTmpWidth + fX), (float)(fCenterTop + fHeight8 + (iPeer - 1) * fLineSpacing));
-                        dc.DrawLine(pen, (fTmpWidth + fX), (float)(fCenterTop + fHeight8 + (iPeer - 1) * fLineSpacing),
-                            (fTmpWidth + fWidth8), (float)(fCenterTop + fHeight8 + (iPeer - 1) * fLineSpacing));
+                            (fTmpWidth + fX), (fCenterTop + fHeight8 + (iPeer - 1) * fLineSpacing));
+                        dc.DrawLine(pen, (fTmpWidth + fX), (fCenterTop + fHeight8 + (iPeer - 1) * fLineSpacing),
+                            (fTmpWidth + fWidth8), (fCenterTop + fHeight8 + (iPeer - 1) * fLineSpacing));
                         tmpPoint = new PointF(fTmpWidth + fCenterRight, fTmpTop);
-                        dc.DrawString(bZ[iIndex].ToString(), font, brush, tmpPoint);
+                        dc.DrawString(bPins[iIndex].ToString(), font, brush, tmpPoint);
                     }
                     else
                     {
-                        dc.DrawString(bZ[iIndex].ToString(), font, brush, tmpPoint);
+                        dc.DrawString(bPins[iIndex].ToString(), font, brush, tmpPoint);
                         tmpPoint = new PointF(fTmpWidth + fCenterRight, fTmpTop);
-                        dc.DrawString(bZ[iIndex].ToString(), font, brush, tmpPoint);
+                        dc.DrawString(bPins[iIndex].ToString(), font, brush, tmpPoint);
                     }
                     fTmpTop += fLineSpacing;
                     iIndex++;
@@ -308,13 +300,12 @@ namespace toolbox
             Font font;
             fHeight = e.Graphics.MeasureString("2", new Font("Arial", 10)).Height;
             fWidth = e.PageBounds.Right / 2;
-            // Despite its name, this is two Arial 10 line heights, which is the same vertical
-            // offset the wire map uses.
-            float fHeight16 = e.Graphics.MeasureString("2", new Font("Arial", 10)).Height * 2;
-            float fHeight8 = e.Graphics.MeasureString("2", new Font("Arial", 16)).Height * 1;
+            // Two Arial 10 line heights, the same vertical offset the wire map uses.
+            float fNameHeight = e.Graphics.MeasureString("2", new Font("Arial", 10)).Height * 2;
+            float fHeight16 = e.Graphics.MeasureString("2", new Font("Arial", 16)).Height;
             fRectWidth = e.MarginBounds.Width / 2 - fHeight;
-            fRectHeight = ((float)e.MarginBounds.Height - fHeight8 * 2) / (float)6;
-            fTop = (float)e.MarginBounds.Top + fHeight16 + fRectHeight;
+            fRectHeight = (e.MarginBounds.Height - fHeight16 * 2) / 6;
+            fTop = e.MarginBounds.Top + fNameHeight + fRectHeight;
             font = new Font("Arial", 8);
             SolidBrush brush = new SolidBrush(Color.Black);
             int iItemCount = listRetSimple.Items.Count;
