@@ -9,7 +9,7 @@ namespace toolbox
     class SimChart
     {
         float _fXStart;		//X轴起始值
-        float _fXend;		//X轴终止值
+        float _fXEnd;		//X轴终止值
         float _fYStart;		//Y轴起始值
         float _fYEnd;		//Y轴终止值
         float[] _arrayFreq;		//频率数组
@@ -111,7 +111,7 @@ namespace toolbox
         {
             // Any existing colours are removed first, so the new array replaces the table instead
             // of being added to it.
-            _colorTab.RemoveAll(DelAll);
+            _colorTab.Clear();
 
             foreach (Color item in arrClr)
             {
@@ -129,7 +129,7 @@ namespace toolbox
         //设置预定义的颜色表
         void InitColorTab4()
         {
-            _colorTab.RemoveAll(DelAll);
+            _colorTab.Clear();
 
             _colorTab.Add(Color.Red);
             _colorTab.Add(Color.FromArgb(255, 128, 0));
@@ -140,7 +140,7 @@ namespace toolbox
 
         void InitColorTab12()
         {
-            _colorTab.RemoveAll(DelAll);
+            _colorTab.Clear();
 
             _colorTab.Add(Color.Red);
             _colorTab.Add(Color.FromArgb(0, 0, 255));
@@ -161,7 +161,7 @@ namespace toolbox
         public virtual void SetCoord(float fXStart, float fXEnd, float fYStart, float fYEnd)
         {
             _fXStart = fXStart;
-            _fXend = fXEnd;
+            _fXEnd = fXEnd;
             _fYStart = fYStart;
             _fYEnd = fYEnd;
         }
@@ -242,7 +242,7 @@ namespace toolbox
                 // Pixels per X unit across the plot width, which is the control width minus the
                 // left margin taken on both sides. For example, width 400 with margin 30 and X
                 // range 0..100 gives 340/100 = 3.4, so a frequency of 50 lands at 30 + 170 = 200.
-                fXUnitWidth = (_fWidth - _nLeftMargin - _nLeftMargin) / (_fXend - _fXStart);
+                fXUnitWidth = (_fWidth - _nLeftMargin - _nLeftMargin) / (_fXEnd - _fXStart);
                 fX0 = _nLeftMargin + _fLeft;
 
                 // A curve with fewer than two points draws nothing.
@@ -266,14 +266,6 @@ namespace toolbox
             }
         }
 
-        /// <summary>
-        /// This predicate always returns true, so RemoveAll(DelAll) empties the colour table.
-        /// </summary>
-        static bool DelAll(Color clr)
-        {
-            return true;
-        }
-
 
         //函数功能：绘制显示框架
         void DrawFrame()
@@ -289,7 +281,7 @@ namespace toolbox
             int i;
 
             //绘制横坐标（下方两个）
-            fStep4Text = _fXend - _fXStart;
+            fStep4Text = _fXEnd - _fXStart;
             // The loop draws two vertical lines, at the left and right plot edges. Because the
             // step is the full X range, they are labelled with the X start and the X end.
             for (i = 0; i < 2; i++)
@@ -308,7 +300,7 @@ namespace toolbox
             }
 
             //绘制纵坐标的各条刻度线
-            float fYUnitHeight = (float)(_fHeight - _nBottomMargin - _nBottomMargin) / _nYUnitCount;
+            float fYUnitHeight = (_fHeight - _nBottomMargin - _nBottomMargin) / _nYUnitCount;
             // Grid lines run from the top margin downward, so the labels start at _fYEnd and
             // decrease by one step per line.
             float fYCoord = _nBottomMargin;
