@@ -310,7 +310,7 @@ namespace toolbox
         }
 
         /// <summary>
-        /// Paint draws _datTmp, as RealShowByteCheck does, so a repaint keeps hidden pairs hidden.
+        /// Paint draws _datTmp, as ShowCheckedCurves does, so a repaint keeps hidden pairs hidden.
         /// </summary>
         private void picChart_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
@@ -334,7 +334,7 @@ namespace toolbox
         /// This draws _datTmp, so hidden pairs are left out. It draws straight onto the control's
         /// window outside the Paint cycle; a repaint draws the same rows.
         /// </summary>
-        private void RealShowByteCheck()
+        private void ShowCheckedCurves()
         {
             Graphics gGraphics = Graphics.FromHwnd(picChart.Handle);
             chartView.ShowChart(gGraphics, _datTmp);
@@ -3298,7 +3298,7 @@ namespace toolbox
             }
             // The drawing happens only after the copy, so it always reflects the new measurement
             // with every pair ticked.
-            RealShowByteCheck();
+            ShowCheckedCurves();
         }
         /// <summary>
         /// This rebuilds the pair list for the chosen measurement, with every item ticked. The item
@@ -3431,7 +3431,7 @@ namespace toolbox
                 }
             }
             // The redraw runs even while _datTmp is still null.
-            RealShowByteCheck();
+            ShowCheckedCurves();
         }
 
 
