@@ -132,16 +132,7 @@ namespace toolbox
                     // null and both lists stay empty.
                     foreach (TreeNode node in treeRet.Nodes[(int)TreeViewLevel.Level_Prj].Nodes)
                     {
-                        this.nodeActive = node;
-                        this.nodeActive.NodeFont = new Font(treeRet.Font, FontStyle.Bold);
-                        this.nodeActive.Text = node.Text;
-
-                        UpdateJobInfo();
-
-                        foreach (TreeNode nodeCfg in node.Nodes)
-                        {
-                            GenerateResultList((string)nodeCfg.Tag);
-                        }
+                        ActivateJob(node);
                         break;
                     }
                 }
